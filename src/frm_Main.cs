@@ -42,6 +42,7 @@ namespace Tool
     private NumericUpDown numupd_Start;
     private Button btn_Search;
     private Button btn_Searchall;
+    private Button btn_Stop;
     private Button btn_Set2;
     private Button btn_Set1;
     private GroupBox gropbo_Search;
@@ -459,7 +460,7 @@ namespace Tool
       }
       else
       {
-        this.Lb_sousuo.Text = "正在开始查询 关键词(" + this.combo_Keyword.SelectedItem.ToString() + ")....................";
+        this.Lb_sousuo.Text = "正在开始查询 关键词(" + this.total_keyword + ")....................";
         XmlDocument xmlDocument = new XmlDocument();
         xmlDocument.Load("propertiesSet.xml");
         this.baidu_jingjia = Convert.ToInt32(xmlDocument.SelectSingleNode("Set").ChildNodes[1].InnerText);
@@ -545,6 +546,8 @@ namespace Tool
 
     private void Report(TextBox textbox, int page, int status)
     {
+      this.Invoke((frm_Main.MyInvoke) delegate
+      {
       switch (status)
       {
         case 1:
@@ -557,11 +560,13 @@ namespace Tool
           textbox.Text = "异常错误 请重新尝试";
           break;
       }
+      });
     }
 
     private void resRep(TextBox textbox, string url, int od)
     {
       lock (textbox)
+      this.Invoke((frm_Main.MyInvoke) delegate
       {
         textbox.Text = "搜索排名为" + (object) od;
         if (textbox.Name.IndexOf("txt_Baidu") != -1)
@@ -606,7 +611,7 @@ namespace Tool
           this.linkLab_Youdao.Tag = (object) url;
           this.searchStop[6] = false;
         }
-      }
+      });
     }
 
     private string rps(string txt, string o, string n)
@@ -690,14 +695,14 @@ namespace Tool
           }
           catch
           {
-            this.txt_Baidu.Text = "数据获取失败";
+            this.Invoke((frm_Main.MyInvoke) (() => this.txt_Baidu.Text = "数据获取失败"));
             this.searchStop[0] = false;
           }
         }
       }
       catch
       {
-        this.txt_Baidu.Text = "数据获取失败";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Baidu.Text = "数据获取失败"));
         this.searchStop[0] = false;
       }
     }
@@ -768,7 +773,7 @@ namespace Tool
         }
         catch (Exception ex)
         {
-          this.txt_Google.Text = "数据获取失败";
+          this.Invoke((frm_Main.MyInvoke) (() => this.txt_Google.Text = "数据获取失败"));
           this.searchStop[1] = false;
         }
       }
@@ -837,7 +842,7 @@ namespace Tool
         }
         catch
         {
-          this.txt_Yahoo.Text = "数据获取失败";
+          this.Invoke((frm_Main.MyInvoke) (() => this.txt_Yahoo.Text = "数据获取失败"));
           this.searchStop[2] = false;
         }
       }
@@ -874,7 +879,7 @@ namespace Tool
         }
         catch
         {
-          this.txt_Sousou.Text = "数据获取失败";
+          this.Invoke((frm_Main.MyInvoke) (() => this.txt_Sousou.Text = "数据获取失败"));
           this.searchStop[3] = false;
         }
       }
@@ -911,7 +916,7 @@ namespace Tool
         }
         catch
         {
-          this.txt_Bing.Text = "数据获取失败";
+          this.Invoke((frm_Main.MyInvoke) (() => this.txt_Bing.Text = "数据获取失败"));
           this.searchStop[4] = false;
         }
       }
@@ -948,7 +953,7 @@ namespace Tool
         }
         catch
         {
-          this.txt_Sougou.Text = "数据获取失败";
+          this.Invoke((frm_Main.MyInvoke) (() => this.txt_Sougou.Text = "数据获取失败"));
           this.searchStop[5] = false;
         }
       }
@@ -985,7 +990,7 @@ namespace Tool
         }
         catch
         {
-          this.txt_Youdao.Text = "数据获取失败";
+          this.Invoke((frm_Main.MyInvoke) (() => this.txt_Youdao.Text = "数据获取失败"));
           this.searchStop[6] = false;
         }
       }
@@ -1070,7 +1075,7 @@ namespace Tool
           XmlElement xmlElement1 = (XmlElement) childNode2;
           if (xmlElement1.Name == "keyword")
           {
-            this.backAll();
+            this.Invoke((frm_Main.MyInvoke) this.backAll);
             if (this.stop)
             {
               this.keywordresult += "用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询*";
@@ -1080,7 +1085,7 @@ namespace Tool
             {
               this.total_keyword = xmlElement1.InnerText;
               this.keywordStr = this.keywordStr + xmlElement1.InnerText + ";";
-              this.Lb_sousuo.Text = "正在开始查询关键词(" + xmlElement1.InnerText + ").....................";
+              this.Invoke((frm_Main.MyInvoke) (() => this.Lb_sousuo.Text = "正在开始查询关键词(" + xmlElement1.InnerText + ")....................."));
               this.execute();
               Thread.Sleep(this.sleeptime);
             }
@@ -1154,7 +1159,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Baidu.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Baidu.Text = "用户未选择"));
         this.searchStop[0] = false;
       }
       if (this.chk_Google.Checked)
@@ -1165,7 +1170,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Google.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Google.Text = "用户未选择"));
         this.searchStop[1] = false;
       }
       if (this.chk_Yahoo.Checked)
@@ -1176,7 +1181,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Yahoo.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Yahoo.Text = "用户未选择"));
         this.searchStop[2] = false;
       }
       if (this.chk_Soso.Checked)
@@ -1187,7 +1192,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Sousou.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Sousou.Text = "用户未选择"));
         this.searchStop[3] = false;
       }
       if (this.chk_Bing.Checked)
@@ -1198,7 +1203,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Bing.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Bing.Text = "用户未选择"));
         this.searchStop[4] = false;
       }
       if (this.chk_Sougou.Checked)
@@ -1209,7 +1214,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Sougou.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Sougou.Text = "用户未选择"));
         this.searchStop[5] = false;
       }
       if (this.chk_Youdao.Checked)
@@ -1220,7 +1225,7 @@ namespace Tool
       }
       else
       {
-        this.txt_Youdao.Text = "用户未选择";
+        this.Invoke((frm_Main.MyInvoke) (() => this.txt_Youdao.Text = "用户未选择"));
         this.searchStop[6] = false;
       }
       while (this.searchStop[0])
@@ -1323,7 +1328,8 @@ namespace Tool
       {
         HttpWebRequest httpWebRequest = (HttpWebRequest) WebRequest.Create(url);
         httpWebRequest.CookieContainer = new CookieContainer();
-        return new StreamReader(httpWebRequest.GetResponse().GetResponseStream(), Encoding.UTF8).ReadToEnd();
+        using (WebResponse response = httpWebRequest.GetResponse())
+          return new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
       }
       catch (Exception ex)
       {
@@ -1825,6 +1831,8 @@ namespace Tool
       WebService webService = new WebService();
       webService.Url = url;
       string str1 = webService.check_info(send_message);
+      this.Invoke((frm_Main.MyInvoke) delegate
+      {
       if (str1 == "88")
       {
         this.Enabled = false;
@@ -1869,6 +1877,7 @@ namespace Tool
         }
       }
       this.Lb_new.Text = " 您当前已是最新版，无需升级。";
+      });
     }
 
     private void cmd(string command)
@@ -2117,7 +2126,8 @@ namespace Tool
       {
         HttpWebRequest httpWebRequest = (HttpWebRequest) WebRequest.Create(url);
         httpWebRequest.CookieContainer = new CookieContainer();
-        return new StreamReader(httpWebRequest.GetResponse().GetResponseStream(), Encoding.Default).ReadToEnd();
+        using (WebResponse response = httpWebRequest.GetResponse())
+          return new StreamReader(response.GetResponseStream(), Encoding.Default).ReadToEnd();
       }
       catch (Exception ex)
       {
@@ -2148,6 +2158,7 @@ namespace Tool
       this.lab_Result = new Label();
       this.numupd_Start = new NumericUpDown();
       this.btn_Searchall = new Button();
+      this.btn_Stop = new Button();
       this.btn_Set2 = new Button();
       this.btn_Keyword = new Button();
       this.btn_Set1 = new Button();
@@ -2223,6 +2234,7 @@ namespace Tool
       this.gropbo_set.Controls.Add((Control) this.lab_Result);
       this.gropbo_set.Controls.Add((Control) this.numupd_Start);
       this.gropbo_set.Controls.Add((Control) this.btn_Searchall);
+      this.gropbo_set.Controls.Add((Control) this.btn_Stop);
       this.gropbo_set.Controls.Add((Control) this.btn_Set2);
       this.gropbo_set.Controls.Add((Control) this.btn_Keyword);
       this.gropbo_set.Controls.Add((Control) this.btn_Set1);
@@ -2356,16 +2368,23 @@ namespace Tool
       this.btn_Searchall.Text = "批量查询";
       this.btn_Searchall.UseVisualStyleBackColor = true;
       this.btn_Searchall.Click += new EventHandler(this.btn_Searchall_Click);
+      this.btn_Stop.Location = new Point(400, 25);
+      this.btn_Stop.Name = "btn_Stop";
+      this.btn_Stop.Size = new Size(42, 24);
+      this.btn_Stop.TabIndex = 14;
+      this.btn_Stop.Text = "停止";
+      this.btn_Stop.UseVisualStyleBackColor = true;
+      this.btn_Stop.Click += new EventHandler(this.btn_Stop_Click);
       this.btn_Set2.Location = new Point(252, 27);
       this.btn_Set2.Name = "btn_Set2";
-      this.btn_Set2.Size = new Size(53, 20);
+      this.btn_Set2.Size = new Size(53, 23);
       this.btn_Set2.TabIndex = 8;
       this.btn_Set2.Text = "设置";
       this.btn_Set2.UseVisualStyleBackColor = true;
       this.btn_Set2.Click += new EventHandler(this.btn_Set2_Click);
       this.btn_Keyword.Location = new Point(603, 68);
       this.btn_Keyword.Name = "btn_Keyword";
-      this.btn_Keyword.Size = new Size(71, 21);
+      this.btn_Keyword.Size = new Size(71, 23);
       this.btn_Keyword.TabIndex = 15;
       this.btn_Keyword.Text = "关键字密度";
       this.btn_Keyword.UseVisualStyleBackColor = true;
@@ -2384,7 +2403,7 @@ namespace Tool
       this.combo_Keyword.TabIndex = 5;
       this.btn_Search.Location = new Point(328, 65);
       this.btn_Search.Name = "btn_Search";
-      this.btn_Search.Size = new Size(68, 21);
+      this.btn_Search.Size = new Size(68, 23);
       this.btn_Search.TabIndex = 10;
       this.btn_Search.Text = "开始查询";
       this.btn_Search.UseVisualStyleBackColor = true;

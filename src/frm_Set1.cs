@@ -233,6 +233,7 @@ namespace Tool
 			this.listBox1.Size = new System.Drawing.Size(269, 220);
 			this.listBox1.TabIndex = 0;
 			this.listBox1.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+			this.listBox1.DoubleClick += new System.EventHandler(this.listBox1_DoubleClick);
 			// 
 			// listBox2
 			// 
@@ -243,6 +244,7 @@ namespace Tool
 			this.listBox2.Size = new System.Drawing.Size(252, 220);
 			this.listBox2.TabIndex = 9;
 			this.listBox2.SelectedIndexChanged += new System.EventHandler(this.listBox2_SelectedIndexChanged);
+			this.listBox2.DoubleClick += new System.EventHandler(this.listBox2_DoubleClick);
 			// 
 			// button1
 			// 
@@ -527,6 +529,25 @@ namespace Tool
 			frm_editweb.frm_set1 = this;
 			frm_editweb.ShowDialog(); 
 		}
+		//双击网址或关键字，打开编辑窗口
+		private void listBox1_DoubleClick(object sender, System.EventArgs e)
+		{
+			if(this.listBox1.SelectedItem==null)
+				return;
+			ButtonEX btn_Name=new ButtonEX();
+			btn_Name.Text=this.listBox1.SelectedItem.ToString();
+			button_DoubleClick(btn_Name,e);
+		}
+
+		private void listBox2_DoubleClick(object sender, System.EventArgs e)
+		{
+			if(this.listBox1.SelectedItem==null || this.listBox2.SelectedItem==null)
+				return;
+			ButtonEX btn_Name=new ButtonEX();
+			btn_Name.Name=this.listBox1.SelectedItem.ToString();
+			btn_Name.Text=this.listBox2.SelectedItem.ToString();
+			Button_DoubleClick(btn_Name,e);
+		}
 		#endregion
 
 		//web控件组中删除网址
@@ -597,6 +618,7 @@ namespace Tool
 		//刷新关键字
 		public void panelKeyword_Refresh()
 		{
+			this.listBox2.Items.Clear();
 			XmlDocument xmlDoc=new XmlDocument();
 			xmlDoc.Load("xmlDoc.xml");
 			XmlNodeList nodeList=xmlDoc.SelectSingleNode("Web").ChildNodes;
@@ -604,7 +626,7 @@ namespace Tool
 			foreach (XmlNode xmlNode in nodeList)
 			{
 				XmlElement xmlElement=(XmlElement)xmlNode;
-				if(xmlElement.GetAttribute("value")==this.lab_Weburl.Text)
+				if(xmlElement.GetAttribute("value")==(string)this.listBox1.SelectedItem)
 				{
 					XmlNodeList xml2=xmlElement.ChildNodes;
 					int i=0;
@@ -613,6 +635,7 @@ namespace Tool
 						XmlElement xmlElement2=(XmlElement)xmlNode2;
 						if(xmlElement2.Name=="keyword")
 						{
+							this.listBox2.Items.Add(xmlElement2.InnerText);
 							//关键字控件组
 							GroupBox gp_Keyword=new GroupBox();
 							gp_Keyword.Name="grp_keyword";
@@ -649,6 +672,7 @@ namespace Tool
 		public void panelWeb_Refresh()
 		{
 			this.gropbo_Web.Refresh();
+			this.listBox1.Items.Clear();
 			XmlDocument xmlDoc=new XmlDocument();
 			xmlDoc.Load("xmlDoc.xml");
 			XmlNodeList nodeList=xmlDoc.SelectSingleNode("Web").ChildNodes;
@@ -657,7 +681,7 @@ namespace Tool
 			foreach (XmlNode xmlNode in nodeList)
 			{
 				XmlElement xmlElement=(XmlElement)xmlNode;
-				
+				this.listBox1.Items.Add(xmlElement.GetAttribute("value"));
 				//网址控件组
 				GroupBox gp=new GroupBox();
 				gp.Name="grp_web";
