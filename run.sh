@@ -5,7 +5,7 @@
 here=$(cd "$(dirname "$0")" && pwd)
 port=${PORT:-8118}
 mkdir -p "${1:-$here/data}" && cd "${1:-$here/data}" || exit 1
-dotnet build "$here/Tool.slnx" -nologo -v q || exit 1
+dotnet build "$here/Tool.slnx" -nologo -v q -clp:ErrorsOnly || exit 1
 mono "$here/stubs/Server/bin/Debug/net48/StubServer.exe" "$port" "$here/stubs/Server" &
 server=$!
 trap 'kill $server' EXIT

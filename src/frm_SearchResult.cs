@@ -33,7 +33,7 @@ namespace Tool
 			InitializeComponent();
 			this.result = str.Split(';');
 			foreach (string column in this.header)
-				this.listView1.Columns.Add(column, 75);
+				this.listView1.Columns.Add(column, column == "网址" ? 150 : 66);
 			this.listView1.Items.Add(new ListViewItem(this.result));
 		}
 
