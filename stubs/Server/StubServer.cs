@@ -86,7 +86,7 @@ namespace StubServer
 					string answer = this.Answer(new Uri(head.ToString().Split(' ')[1]), Encoding.UTF8.GetString(body), ref type);
 					string status = answer == null ? "404 Not Found" : "200 OK";
 					byte[] data = Encoding.UTF8.GetBytes(answer ?? "<html><body>404 Not Found</body></html>");
-					byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\n\r\n");
+					byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
 					stream.Write(header, 0, header.Length);
 					stream.Write(data, 0, data.Length);
 				}
