@@ -19,7 +19,7 @@ namespace StubServer
 {
 	public class Server
 	{
-		public const string UpdateService = "vip.soft-vendor.example/tab/koqaazvd.asmx";
+		private const string UpdateService = "vip.soft-vendor.example/tab/koqaazvd.asmx";
 		private string folder;
 		private TcpListener listener;
 
@@ -97,7 +97,7 @@ namespace StubServer
 		}
 
 		/// <summary>The answer for a request by its host and path; null for 404.</summary>
-		public string Answer(Uri uri, string body, ref string type)
+		private string Answer(Uri uri, string body, ref string type)
 		{
 			string address = uri.Host + uri.AbsolutePath;
 			if (address == UpdateService)
