@@ -546,6 +546,7 @@ namespace Tool
 
     private void Report(TextBox textbox, int page, int status)
     {
+      //查询线程通过Invoke在界面线程上更新控件（Mono不会像Windows那样代为转送）
       this.Invoke((frm_Main.MyInvoke) delegate
       {
       switch (status)
