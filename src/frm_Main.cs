@@ -1753,19 +1753,19 @@ namespace Tool
     {
       int num1 = 0;
       int num2 = 0;
-      if (this.baidu_xiancheng != null && !this.baidu_xiancheng.IsAlive)
+      if (this.chk_Baidu.Checked && this.baidu_xiancheng != null && !this.baidu_xiancheng.IsAlive)
         ++num1;
-      if (this.guge_xiancheng != null && !this.guge_xiancheng.IsAlive)
+      if (this.chk_Google.Checked && this.guge_xiancheng != null && !this.guge_xiancheng.IsAlive)
         ++num1;
-      if (this.youdao_xiancheng != null && !this.youdao_xiancheng.IsAlive)
+      if (this.chk_Youdao.Checked && this.youdao_xiancheng != null && !this.youdao_xiancheng.IsAlive)
         ++num1;
-      if (this.biying_xiancheng != null && !this.biying_xiancheng.IsAlive)
+      if (this.chk_Bing.Checked && this.biying_xiancheng != null && !this.biying_xiancheng.IsAlive)
         ++num1;
-      if (this.sousou_xiancheng != null && !this.sousou_xiancheng.IsAlive)
+      if (this.chk_Soso.Checked && this.sousou_xiancheng != null && !this.sousou_xiancheng.IsAlive)
         ++num1;
-      if (this.sougou_xiancheng != null && !this.sougou_xiancheng.IsAlive)
+      if (this.chk_Sougou.Checked && this.sougou_xiancheng != null && !this.sougou_xiancheng.IsAlive)
         ++num1;
-      if (this.yahu_xiancheng != null && !this.yahu_xiancheng.IsAlive)
+      if (this.chk_Yahoo.Checked && this.yahu_xiancheng != null && !this.yahu_xiancheng.IsAlive)
         ++num1;
       if (this.chk_Baidu.Checked)
         ++num2;

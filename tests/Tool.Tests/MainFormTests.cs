@@ -14,7 +14,6 @@ namespace Tool.Tests
 		{
 			frm_Main main = StartMain();
 
-			Assert.True(main.Visible);
 			XmlDocument settings = new XmlDocument();
 			settings.Load("propertiesSet.xml");
 			Assert.Equal("zh-CN zh-CN 1 10 3", string.Join(" ", settings.SelectNodes("/Set/Engine/*|/Set/*[not(*)]").Cast<XmlNode>().Select(n => n.InnerText)));

@@ -70,6 +70,18 @@ namespace Tool.Tests
 		}
 
 		[Fact]
+		public void SecondQueryWithAnEngineUntickedFinishesAndCanBeExported()
+		{
+			frm_Main main = Typed("www.zhanzhang-biji.example", "排名");
+			Search(main);
+			Get<CheckBox>(main, "chk_Google").Checked = false;
+			Search(main);
+
+			Assert.Equal("用户未选择", Get<TextBox>(main, "txt_Google").Text);
+			Assert.True(Get<Button>(main, "btn_exportResults").Enabled);
+		}
+
+		[Fact]
 		public void GoogleAndYahooRankInEachLanguageOfTheSettings()
 		{
 			frm_Main main = Typed("www.zhanzhang-biji.example", "排名");
