@@ -195,6 +195,14 @@ namespace Tool
     {
       try
       {
+        ((frm_Main.DelegateName) asyncResult.AsyncState).EndInvoke(asyncResult);
+      }
+      catch (Exception ex)
+      {
+        int num = (int) MessageBox.Show(ex.Message, "批量查询错误提示");
+      }
+      try
+      {
         frm_Main.Add_ThisThread callback = new frm_Main.Add_ThisThread(this.add_Thread);
         AsyncCallback callback1 = new AsyncCallback(this.CallBackThreadStop);
         asyncResult = (IAsyncResult) this.gropbo_result.BeginInvoke((Delegate) callback, (object[]) null);
@@ -655,15 +663,15 @@ namespace Tool
         {
           this.Report(this.txt_Baidu, this.inpage[0], 2);
           this.searchStop[0] = false;
-          this.linkLab_Baidu.Visible = true;
+          this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Baidu.Visible = true));
           this.changeEncode(this.total_keyword, this.encoding[0]);
-          this.linkLab_Baidu.Tag = (object) ("http://www.baidu.com/s?lm=0&si=&rn=" + (object) this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + (object) ((this.inpage[0] - 1) * 10));
+          this.linkLab_Baidu.Tag = (object) ("http://www.baidu.com/s?lm=0&si=&rn=" + (object) this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + (object) ((this.inpage[0] - 1) * this.pages));
         }
         else
         {
           this.Report(this.txt_Baidu, this.inpage[0], 1);
           this.changeEncode(this.total_keyword, this.encoding[0]);
-          string url = "http://www.baidu.com/s?lm=0&si=&rn=" + (object) this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + (object) ((this.inpage[0] - 1) * 10);
+          string url = "http://www.baidu.com/s?lm=0&si=&rn=" + (object) this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + (object) ((this.inpage[0] - 1) * this.pages);
           int startIndex = this.getHtmlString(url, this.encoding[0]).IndexOf("<table cellpadding=\"0\" cellspacing=\"0\"");
           int num1 = this.getHtmlString(url, this.encoding[0]).IndexOf("<br clear=all>");
           int num2 = num1 - startIndex;
@@ -677,14 +685,14 @@ namespace Tool
               int od;
               if (this.baidu_jingjia == 1)
               {
-                od = Convert.ToInt32((this.inpage[0] - 1) * 10 + Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length);
+                od = Convert.ToInt32((this.inpage[0] - 1) * this.pages + Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length);
               }
               else
               {
                 int length1 = Regex.Split(txt, ">推广</a>", RegexOptions.IgnoreCase).Length;
                 int length2 = Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length;
                 int num3 = length1 - 1 + length2;
-                od = Convert.ToInt32((this.inpage[0] - 1) * 10) + num3;
+                od = Convert.ToInt32((this.inpage[0] - 1) * this.pages) + num3;
               }
               this.resRep(this.txt_Baidu, url, od);
             }
@@ -714,9 +722,9 @@ namespace Tool
       {
         this.Report(this.txt_Google, this.inpage[1], 2);
         this.searchStop[1] = false;
-        this.linkLab_Google.Visible = true;
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[0]);
-        this.linkLab_Google.Tag = (object) ("   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + (object) ((this.inpage[1] - 1) * 10) + "&num=" + (object) this.pages + "&rnd=" + (object) new Random().NextDouble());
+        this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Google.Visible = true));
+        string newValue = this.changeEncode(this.total_keyword, this.encoding[1]);
+        this.linkLab_Google.Tag = (object) ("   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages + "&rnd=" + (object) new Random().NextDouble());
       }
       else
       {
@@ -726,12 +734,12 @@ namespace Tool
         {
           if (this.google_language == "zh-CN")
           {
-            string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + (object) ((this.inpage[1] - 1) * 10) + "&num=" + (object) this.pages + "&rnd=" + (object) new Random().NextDouble();
+            string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages + "&rnd=" + (object) new Random().NextDouble();
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div id=ires><ol>");
             string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
             if (strArray1.Length > 1)
             {
-              int od = (this.inpage[1] - 1) * 10 + Regex.Split(strArray1[0], "网页快照", RegexOptions.IgnoreCase).Length;
+              int od = (this.inpage[1] - 1) * this.pages + Regex.Split(strArray1[0], "网页快照", RegexOptions.IgnoreCase).Length;
               this.resRep(this.txt_Google, url, od);
             }
             else
@@ -742,12 +750,12 @@ namespace Tool
           }
           if (this.google_language == "zh-TW")
           {
-            string url = "http://www.google.com.hk/search?q=" + newValue + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + (object) ((this.inpage[1] - 1) * 10) + "&num" + (object) this.pages;
+            string url = "http://www.google.com.hk/search?q=" + newValue + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages;
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div><ol>");
             string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
             if (strArray1.Length > 1)
             {
-              int od = (this.inpage[1] - 1) * 10 + Regex.Split(strArray1[0], "网页快照", RegexOptions.IgnoreCase).Length;
+              int od = (this.inpage[1] - 1) * this.pages + Regex.Split(strArray1[0], "网页快照", RegexOptions.IgnoreCase).Length;
               this.resRep(this.txt_Google, url, od);
             }
             else
@@ -758,12 +766,12 @@ namespace Tool
           }
           if (!(this.google_language == "en"))
             return;
-          string url1 = "http://www.google.com.hk/search?q=" + newValue + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + (object) ((this.inpage[1] - 1) * 10) + "&num" + (object) this.pages;
+          string url1 = "http://www.google.com.hk/search?q=" + newValue + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages;
           int startIndex1 = this.getHtmlString(url1, this.encoding[1]).IndexOf("<div><ol>");
           string[] strArray2 = Regex.Split(this.getHtmlString(url1, this.encoding[1]).Substring(startIndex1), this.total_web, RegexOptions.RightToLeft);
           if (strArray2.Length > 1)
           {
-            int od = (this.inpage[1] - 1) * 10 + Regex.Split(strArray2[0], "网页快照", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[1] - 1) * this.pages + Regex.Split(strArray2[0], "网页快照", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Google, url1, od);
           }
           else
@@ -786,7 +794,7 @@ namespace Tool
       {
         this.Report(this.txt_Yahoo, this.inpage[2], 2);
         this.searchStop[2] = false;
-        this.linkLab_Yahoo.Visible = true;
+        this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Yahoo.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[2]);
         this.linkLab_Yahoo.Tag = (object) ("http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + (object) ((this.inpage[2] - 1) * 10));
       }
@@ -855,7 +863,7 @@ namespace Tool
       {
         this.Report(this.txt_Sousou, this.inpage[3], 2);
         this.searchStop[3] = false;
-        this.linkLab_Soso.Visible = true;
+        this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Soso.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[3]);
         this.linkLab_Soso.Tag = (object) ("http://www.soso.com/q?w=" + newValue + "&pg=" + (object) ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0");
       }
@@ -892,7 +900,7 @@ namespace Tool
       {
         this.Report(this.txt_Bing, this.inpage[4], 2);
         this.searchStop[4] = false;
-        this.linkLab_Bing.Visible = true;
+        this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Bing.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[4]);
         this.linkLab_Bing.Tag = (object) ("http://cn.bing.com/search?q=" + newValue + "&first=" + (object) ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all");
       }
@@ -929,15 +937,15 @@ namespace Tool
       {
         this.Report(this.txt_Sougou, this.inpage[5], 2);
         this.searchStop[5] = false;
-        this.linkLab_Sogou.Visible = true;
+        this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Sogou.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[5]);
-        this.linkLab_Sogou.Tag = (object) ("http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=utf8&page=" + (object) this.inpage[5]);
+        this.linkLab_Sogou.Tag = (object) ("http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + (object) this.inpage[5]);
       }
       else
       {
         this.Report(this.txt_Sougou, this.inpage[5], 1);
         string newValue = this.changeEncode(this.total_keyword, this.encoding[5]);
-        string url = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=utf8&page=" + (object) this.inpage[5];
+        string url = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + (object) this.inpage[5];
         try
         {
           string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[5]), this.total_web, RegexOptions.IgnoreCase);
@@ -966,7 +974,7 @@ namespace Tool
       {
         this.Report(this.txt_Youdao, this.inpage[6], 2);
         this.searchStop[6] = false;
-        this.linkLab_Youdao.Visible = true;
+        this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Youdao.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[6]);
         this.linkLab_Youdao.Tag = (object) ("http://www.youdao.com/search?q=" + newValue + "&start=" + (object) ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page");
       }
@@ -1002,7 +1010,7 @@ namespace Tool
       StringBuilder stringBuilder = new StringBuilder();
       if (encoding == "gb2312")
       {
-        byte[] bytes = Encoding.Default.GetBytes(keyword);
+        byte[] bytes = Encoding.GetEncoding(encoding).GetBytes(keyword);
         for (int index = 0; index < bytes.Length; ++index)
           stringBuilder.Append("%" + Convert.ToString(bytes[index], 16));
       }
@@ -1069,6 +1077,8 @@ namespace Tool
       foreach (XmlNode childNode1 in xmlDocument.SelectSingleNode("Web").ChildNodes)
       {
         XmlElement xmlElement = (XmlElement) childNode1;
+        if (xmlElement.GetAttribute("value") != this.combo_Web.Text)
+          continue;
         flag = true;
         int num = 1;
         foreach (XmlNode childNode2 in xmlElement.ChildNodes)
@@ -1330,7 +1340,7 @@ namespace Tool
         HttpWebRequest httpWebRequest = (HttpWebRequest) WebRequest.Create(url);
         httpWebRequest.CookieContainer = new CookieContainer();
         using (WebResponse response = httpWebRequest.GetResponse())
-          return new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
+          return new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)).ReadToEnd();
       }
       catch (Exception ex)
       {
@@ -1496,9 +1506,10 @@ namespace Tool
 
     private void ExportExcel()
     {
+      Excel.Application app = (Excel.Application) null;
       try
       {
-        Excel.Application app = (Excel.Application) new Excel.ApplicationClass();
+        app = (Excel.Application) new Excel.ApplicationClass();
         app.Visible = false;
         this.fileName = this.combo_Web.Text + "_" + DateTime.Now.ToString("yyyy-MM-dd") + ".xls";
         app.Application.Workbooks.Add((object) true);
@@ -1540,6 +1551,8 @@ namespace Tool
       }
       catch (Exception ex)
       {
+        if (app != null)
+          app.Quit();
         int num = (int) MessageBox.Show("您没注册office服务 不能导出！");
       }
     }
@@ -2128,7 +2141,7 @@ namespace Tool
         HttpWebRequest httpWebRequest = (HttpWebRequest) WebRequest.Create(url);
         httpWebRequest.CookieContainer = new CookieContainer();
         using (WebResponse response = httpWebRequest.GetResponse())
-          return new StreamReader(response.GetResponseStream(), Encoding.Default).ReadToEnd();
+          return new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)).ReadToEnd();
       }
       catch (Exception ex)
       {

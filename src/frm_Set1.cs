@@ -320,10 +320,11 @@ namespace Tool
 			}
 			catch
 			{
-				//如果读取文件失败，系统创建xmlDoc.xml，并添加根节点web
+				//如果没有xmlDoc.xml，系统创建它，并添加根节点web；读不了的文件原样保留
+				if(System.IO.File.Exists("xmlDoc.xml"))
+					return;
 				XmlTextWriter wr=new XmlTextWriter("xmlDoc.xml",Encoding.UTF8);
-				// The catch overwrites the file with an empty Web root, so an unreadable file
-				// loses its entries. Every other handler depends on that root existing.
+				// Every other handler depends on that root existing.
 				wr.Formatting=Formatting.Indented;
 				wr.WriteStartDocument();
 				wr.WriteStartElement("Web");
@@ -411,7 +412,7 @@ namespace Tool
 			
 
 			// Needs a URL selected in listBox1; with none, SelectedItem is null, ToString throws,
-			// and the empty catch drops the click without writing anything. Duplicates are checked
+			// and the catch shows the error without writing anything. Duplicates are checked
 			// only against the keywords now shown, that is, those of the selected URL.
 			try
 			{
@@ -456,8 +457,10 @@ namespace Tool
 					}
 				}
 			}
-			catch
-			{}
+			catch(Exception ccc)
+			{
+				MessageBox.Show(ccc.Message+"错误提示");
+			}
 			
 		}
 
@@ -716,9 +719,17 @@ namespace Tool
 
 		private void frm_Set1_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			// frm_Main must be assigned before the window closes, or this throws. It receives the
-			// web value given to the constructor.
-			this.frm_Main.frm_Main_Refresh(web);
+			// frm_Main must be assigned before the window closes, or the refresh fails. It receives
+			// the web value given to the constructor. A data file that the refresh can't read, and
+			// that the load above kept, is named in a message and the window still closes.
+			try
+			{
+				this.frm_Main.frm_Main_Refresh(web);
+			}
+			catch(Exception ccc)
+			{
+				MessageBox.Show(ccc.Message+"错误提示");
+			}
 			this.Dispose();
 		}
 
@@ -764,8 +775,8 @@ namespace Tool
 	
 		/// <summary>
 		/// Removes the url element whose value equals the selected item, then the same entry from
-		/// listBox1, and clears listBox2. With nothing selected the exception is swallowed and
-		/// nothing is saved.
+		/// listBox1, and clears listBox2, once the file is saved. With nothing selected the error is
+		/// shown and nothing is saved.
 		/// </summary>
 		private void button1_Click(object sender, EventArgs e)
 		{
@@ -789,23 +800,25 @@ namespace Tool
 						// ChildNodes list during foreach would upset the enumeration. Only the
 						// first matching url goes.
 						xmlDoc.SelectSingleNode("Web").RemoveChild(xmlElement);
-
+						xmlDoc.Save("xmlDoc.xml");
 						listBox1.Items.Remove(value);
 						this.listBox2.Items.Clear();
 						break;
 					}
 				}
-				xmlDoc.Save("xmlDoc.xml");
 				}
 			}
-			catch{}
+			catch(Exception ccc)
+			{
+				MessageBox.Show(ccc.Message+"错误提示");
+			}
 			
 		
 		}
 
 		/// <summary>
 		/// Needs a selection in both list boxes. The confirmation appears first, and a missing
-		/// selection then ends in the empty catch with nothing saved.
+		/// selection then ends in the catch, which shows the error, with nothing saved.
 		/// </summary>
 		private void button2_Click(object sender, EventArgs e)
 		{
@@ -846,7 +859,10 @@ namespace Tool
 			this.panelKeyword_Refresh();
 			}
 			}
-			catch{}
+			catch(Exception ccc)
+			{
+				MessageBox.Show(ccc.Message+"错误提示");
+			}
 		}
 
 		private void listBox2_SelectedIndexChanged(object sender, EventArgs e)

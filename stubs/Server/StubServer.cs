@@ -85,7 +85,7 @@ namespace StubServer
 					string type = "text/html; charset=utf-8";
 					string answer = this.Answer(new Uri(head.ToString().Split(' ')[1]), Encoding.UTF8.GetString(body), ref type);
 					string status = answer == null ? "404 Not Found" : "200 OK";
-					byte[] data = Encoding.UTF8.GetBytes(answer ?? "<html><body>404 Not Found</body></html>");
+					byte[] data = Encoding.GetEncoding(type.Substring(type.IndexOf("charset=") + 8)).GetBytes(answer ?? "<html><body>404 Not Found</body></html>");
 					byte[] header = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Type: " + type + "\r\nContent-Length: " + data.Length + "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
 					stream.Write(header, 0, header.Length);
 					stream.Write(data, 0, data.Length);
@@ -107,7 +107,15 @@ namespace StubServer
 			}
 			Dictionary<string, string> query = new Dictionary<string, string>();
 			foreach (string pair in uri.Query.TrimStart('?').Split('&'))
-				query[pair.Split('=')[0]] = Uri.UnescapeDataString(pair.Substring(pair.IndexOf('=') + 1).Replace('+', ' '));
+				query[pair.Split('=')[0]] = pair.Substring(pair.IndexOf('=') + 1);
+			//a query word in the charset that the engine reads it in: its own, or the one its ie parameter names
+			Encoding gb2312 = Encoding.GetEncoding("gb2312"), charset = Encoding.UTF8;
+			Func<string, Encoding, string> text = (name, encoding) =>
+			{
+				byte[] raw = Encoding.ASCII.GetBytes(query[name]);
+				return encoding.GetString(WebUtility.UrlDecodeToBytes(raw, 0, raw.Length));
+			};
+			Func<Encoding> declared = () => query["ie"] == "utf8" ? Encoding.UTF8 : Encoding.GetEncoding(query["ie"]);
 			Func<string, int, int> number = (name, fallback) =>
 			{
 				int value;
@@ -119,52 +127,55 @@ namespace StubServer
 			switch (address)
 			{
 				case "www.baidu.com/s":
-					word = query["wd"];
+					charset = gb2312;
+					word = text("wd", declared());
 					offset = number("pn", 0);
 					count = number("rn", 10);
 					marker = "<font color=\"#008000\">百度快照</font>";
 					list = "<table cellpadding=\"0\" cellspacing=\"0\" class=\"result\">";
 					break;
 				case "www.google.com.hk/search":
-					word = query["q"];
+					word = text("q", charset);
 					offset = number("start", 0);
 					count = number("num", 10);
 					marker = "<a href=\"#\">网页快照</a>";
 					list = query["hl"] == "zh-CN" ? "<div id=ires><ol>" : "<div><ol>";
 					break;
 				case "search.cn.yahoo.com/search":
-					word = query["p"];
+					word = text("p", charset);
 					offset = number("b", 0);
 					marker = "<a href=\"#\">快照</a>";
 					break;
 				case "tw.search.yahoo.com/search":
-					word = query["p"];
+					word = text("p", charset);
 					offset = number("b", 1) - 1;
 					marker = "<a href=\"#\">更多此站結果</a>";
 					break;
 				case "search.yahoo.com/search":
-					word = query["p"];
+					word = text("p", charset);
 					offset = number("b", 1) - 1;
 					marker = "<a href=\"#\">Cached</a>";
 					break;
 				case "www.soso.com/q":
-					word = query["w"];
+					charset = gb2312;
+					word = text("w", charset);
 					offset = number("pg", 0);
 					count = number("num", 10);
 					marker = "<a href=\"#\">网页快照</a>";
 					break;
 				case "cn.bing.com/search":
-					word = query["q"];
+					word = text("q", charset);
 					offset = number("first", 1) - 1;
 					marker = "<a href=\"#\">缓存页</a>";
 					break;
 				case "www.sogou.com/web":
-					word = query["query"];
+					charset = gb2312;
+					word = text("query", declared());
 					offset = (number("page", 1) - 1) * 10;
 					marker = "<a href=\"#\">网页预览</a>";
 					break;
 				case "www.youdao.com/search":
-					word = query["q"];
+					word = text("q", charset);
 					offset = number("start", 0);
 					marker = "<a href=\"#\">快照</a>";
 					break;
@@ -179,7 +190,8 @@ namespace StubServer
 			//the pages where the word occurs, the most occurrences first; paid entries on top of Baidu's
 			Func<string[], int> occurrences = page => Regex.Matches(page[2] + " " + page[3], Regex.Escape(word), RegexOptions.IgnoreCase).Count;
 			IEnumerable<string[]> found = pages.Where(page => word != "" && occurrences(page) > 0).OrderByDescending(occurrences);
-			StringBuilder html = new StringBuilder("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>搜索结果</title></head><body>" + list);
+			type = "text/html; charset=" + charset.WebName;
+			StringBuilder html = new StringBuilder("<html><head><meta http-equiv=\"Content-Type\" content=\"" + type + "\"><title>搜索结果</title></head><body>" + list);
 			if (address == "www.baidu.com/s")
 			{
 				foreach (string[] page in found.Where(page => page[1] == "1"))

@@ -76,6 +76,22 @@ namespace Tool.Tests
 		}
 
 		[Fact]
+		public void AnUnreadableDataFileIsKeptWhenTheSitesDialogOpens()
+		{
+			frm_Main main = StartMain();
+			WriteSites("<url value=\"a.example\"><keyword>k1</keyword></url><!-- 注释 -->");
+			string kept = ReadFile("xmlDoc.xml");
+			frm_Set1 set = OpenSet1(main);
+			Assert.Equal(new[] { "a.example" }, Get<ListBox>(set, "listBox1").Items.Cast<string>());
+			List<string> unreadable = Answer(DialogResult.OK);
+			set.Close();
+
+			Assert.Single(unreadable);
+			Assert.True(set.IsDisposed);
+			Assert.Equal(kept, ReadFile("xmlDoc.xml"));
+		}
+
+		[Fact]
 		public void DoubleClickingASiteOrAKeywordRenamesIt()
 		{
 			WriteSites("<url value=\"a.example\"><keyword>k1</keyword><keyword>k2</keyword></url>");

@@ -53,7 +53,7 @@ namespace Tool.Tests
 			Search(main);
 
 			Assert.Equal(new[] { "搜索排名为3", "用户未选择", "搜索排名为3", "搜索排名为3", "搜索排名为3", "搜索排名为3", "搜索排名为3" }, Results(main));
-			Assert.Equal("http://www.baidu.com/s?lm=0&si=&rn=10&ie=gb2312&ct=0&cl=3&wd=%E6%8E%92%E5%90%8D&pn=0", Get<LinkLabel>(main, "linkLab_Baidu").Tag);
+			Assert.Equal("http://www.baidu.com/s?lm=0&si=&rn=10&ie=gb2312&ct=0&cl=3&wd=%C5%C5%C3%FB&pn=0", Get<LinkLabel>(main, "linkLab_Baidu").Tag);
 		}
 
 		[Fact]
@@ -67,6 +67,14 @@ namespace Tool.Tests
 			Get<NumericUpDown>(main, "numupd_End").Value = 1;
 			Search(main);
 			Assert.All(Results(main), result => Assert.Equal("在前1页中未发现", result));
+
+			//百度 and 谷歌 show the results per page of the settings, the others ten
+			Settings(main, set => Get<NumericUpDown>(set, "numupd_Page").Value = 5);
+			Set(main, "combo_Web", "www.neirong-yingxiao.example");
+			Set(main, "combo_Keyword", "排名");
+			Get<NumericUpDown>(main, "numupd_End").Value = 2;
+			Search(main);
+			Assert.All(Results(main), result => Assert.Equal("搜索排名为7", result));
 		}
 
 		[Fact]
@@ -110,9 +118,9 @@ namespace Tool.Tests
 		}
 
 		[Fact]
-		public void BatchQueryQueriesEverySavedKeywordAndShowsEachOnItsLink()
+		public void BatchQueryQueriesEverySavedKeywordOfTheSiteAndShowsEachOnItsLink()
 		{
-			WriteSites("<url value=\"www.zhanzhang-biji.example\"><keyword>排名</keyword><keyword>优化</keyword></url>");
+			WriteSites("<url value=\"www.zhanzhang-biji.example\"><keyword>排名</keyword><keyword>优化</keyword></url><url value=\"www.neirong-yingxiao.example\"><keyword>外链</keyword></url>");
 			frm_Main main = StartMain();
 			Settings(main, set => Get<NumericUpDown>(set, "numupd_Time").Value = 0);
 			LinkLabel[] links = Batch(main);
