@@ -177,7 +177,7 @@ namespace Tool
 
     private void CallBackMethod(IAsyncResult ar)
     {
-      if (!this.searchStop[0] && !this.searchStop[1] && (!this.searchStop[2] && !this.searchStop[3]) && (!this.searchStop[4] && !this.searchStop[5] && !this.searchStop[6]))
+      if (!this.searchStop[0] && !this.searchStop[1] && !this.searchStop[2] && !this.searchStop[3] && !this.searchStop[4] && !this.searchStop[5] && !this.searchStop[6])
       {
         this.btn_Search.Enabled = true;
         this.btn_Searchall.Enabled = true;
@@ -199,7 +199,7 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message, "批量查询错误提示");
+        MessageBox.Show(ex.Message, "批量查询错误提示");
       }
       try
       {
@@ -209,7 +209,7 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message, "结束批量查询的线程错误提示");
+        MessageBox.Show(ex.Message, "结束批量查询的线程错误提示");
       }
     }
 
@@ -235,7 +235,7 @@ namespace Tool
             linkLabel.Location = new Point(12 + index * 75, 20);
             linkLabel.Size = new Size(75, 23);
             linkLabel.Click += new EventHandler(this.button_Click);
-            this.panel.Controls.Add((Control) linkLabel);
+            this.panel.Controls.Add(linkLabel);
           }
           else
           {
@@ -245,10 +245,10 @@ namespace Tool
             linkLabel.Location = new Point(12 + (index - 9) * 75, 45);
             linkLabel.Size = new Size(75, 23);
             linkLabel.Click += new EventHandler(this.button_Click);
-            this.panel.Controls.Add((Control) linkLabel);
+            this.panel.Controls.Add(linkLabel);
           }
         }
-        this.panel1.Controls.Add((Control) this.panel);
+        this.panel1.Controls.Add(this.panel);
         this.btn_exportResults.Enabled = true;
         this.Lb_sousuo.Text = "批量查询查询完毕！";
         this.btn_exportResults.Enabled = true;
@@ -280,7 +280,7 @@ namespace Tool
           {
             XmlElement xmlElement = (XmlElement) childNode1;
             this.combo_Web.Text = xmlElement.GetAttribute("value");
-            this.combo_Web.Items.Add((object) xmlElement.GetAttribute("value"));
+            this.combo_Web.Items.Add(xmlElement.GetAttribute("value"));
             if (xmlElement.GetAttribute("value") == this.combo_Web.Text)
             {
               foreach (XmlNode childNode2 in xmlElement.ChildNodes)
@@ -288,7 +288,7 @@ namespace Tool
                 XmlElement xe = (XmlElement) childNode2;
                 if (xe.Name == "keyword")
                 {
-                  this.combo_Keyword.Items.Add((object) xe.InnerText);
+                  this.combo_Keyword.Items.Add(xe.InnerText);
                   this.combo_Keyword.SelectedIndex = 0;
                 }
               }
@@ -344,8 +344,8 @@ namespace Tool
       frm_Set1 frmSet1 = new frm_Set1(this.combo_Web.Text);
       frmSet1.ShowInTaskbar = false;
       frmSet1.frm_Main = this;
-      frmSet1.Owner = (Form) this;
-      int num = (int) frmSet1.ShowDialog();
+      frmSet1.Owner = this;
+      frmSet1.ShowDialog();
     }
 
     private void btn_Set2_Click(object sender, EventArgs e)
@@ -353,16 +353,16 @@ namespace Tool
       frm_Set1 frmSet1 = new frm_Set1(this.combo_Web.Text);
       frmSet1.ShowInTaskbar = false;
       frmSet1.frm_Main = this;
-      frmSet1.Owner = (Form) this;
-      int num = (int) frmSet1.ShowDialog();
+      frmSet1.Owner = this;
+      frmSet1.ShowDialog();
     }
 
     private void btn_Set3_Click(object sender, EventArgs e)
     {
       frm_Set2 frmSet2 = new frm_Set2();
       frmSet2.ShowInTaskbar = false;
-      frmSet2.Owner = (Form) this;
-      int num = (int) frmSet2.ShowDialog();
+      frmSet2.Owner = this;
+      frmSet2.ShowDialog();
     }
 
     private void btn_Keyword_Click(object sender, EventArgs e)
@@ -371,17 +371,17 @@ namespace Tool
       {
         if ("" == this.combo_Keyword.Text)
         {
-          int num1 = (int) MessageBox.Show("关键字不能为空!");
+          MessageBox.Show("关键字不能为空!");
         }
         else if ("" == this.combo_Web.Text)
         {
-          int num2 = (int) MessageBox.Show("网址不能为空!");
+          MessageBox.Show("网址不能为空!");
         }
         else
         {
           if (!new Regex("([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?").IsMatch(this.combo_Web.Text.Trim()))
           {
-            int num3 = (int) MessageBox.Show("请输入合法的网址!");
+            MessageBox.Show("请输入合法的网址!");
           }
           else
           {
@@ -389,8 +389,8 @@ namespace Tool
             string keyword = this.combo_Keyword.Text;
             frm_Keyword frmKeyword = new frm_Keyword(web, keyword);
             frmKeyword.ShowInTaskbar = false;
-            frmKeyword.Owner = (Form) this;
-            int num4 = (int) frmKeyword.ShowDialog();
+            frmKeyword.Owner = this;
+            frmKeyword.ShowDialog();
           }
         }
       }
@@ -432,15 +432,15 @@ namespace Tool
       Regex regex = new Regex("([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?");
       if ("" == this.combo_Keyword.Text)
       {
-        int num1 = (int) MessageBox.Show("关键字不能为空!");
+        MessageBox.Show("关键字不能为空!");
       }
       else if ("" == this.combo_Web.Text)
       {
-        int num2 = (int) MessageBox.Show("网址不能为空!");
+        MessageBox.Show("网址不能为空!");
       }
       else if (!regex.IsMatch(this.combo_Web.Text.Trim()))
       {
-        int num3 = (int) MessageBox.Show("请输入合法的网址!");
+        MessageBox.Show("请输入合法的网址!");
       }
       else
       {
@@ -462,9 +462,9 @@ namespace Tool
       this.backAll();
       this.total_keyword = this.combo_Keyword.Text.ToString().Trim();
       this.total_web = this.combo_Web.Text;
-      if (!this.chk_Baidu.Checked && !this.chk_Google.Checked && (!this.chk_Yahoo.Checked && !this.chk_Soso.Checked) && (!this.chk_Bing.Checked && !this.chk_Sougou.Checked && !this.chk_Youdao.Checked))
+      if (!this.chk_Baidu.Checked && !this.chk_Google.Checked && !this.chk_Yahoo.Checked && !this.chk_Soso.Checked && !this.chk_Bing.Checked && !this.chk_Sougou.Checked && !this.chk_Youdao.Checked)
       {
-        int num = (int) MessageBox.Show("至少选择一个搜索引擎！");
+        MessageBox.Show("至少选择一个搜索引擎！");
       }
       else
       {
@@ -560,10 +560,10 @@ namespace Tool
       switch (status)
       {
         case 1:
-          textbox.Text = "正在查询第" + (object) page + "页";
+          textbox.Text = "正在查询第" + page + "页";
           break;
         case 2:
-          textbox.Text = "在前" + (object) (page - 1) + "页中未发现";
+          textbox.Text = "在前" + (page - 1) + "页中未发现";
           break;
         default:
           textbox.Text = "异常错误 请重新尝试";
@@ -577,47 +577,47 @@ namespace Tool
       lock (textbox)
       this.Invoke((frm_Main.MyInvoke) delegate
       {
-        textbox.Text = "搜索排名为" + (object) od;
+        textbox.Text = "搜索排名为" + od;
         if (textbox.Name.IndexOf("txt_Baidu") != -1)
         {
           this.linkLab_Baidu.Visible = true;
-          this.linkLab_Baidu.Tag = (object) url;
+          this.linkLab_Baidu.Tag = url;
           this.searchStop[0] = false;
         }
         if (textbox.Name.IndexOf("txt_Google") != -1)
         {
           this.linkLab_Google.Visible = true;
-          this.linkLab_Google.Tag = (object) url;
+          this.linkLab_Google.Tag = url;
           this.searchStop[1] = false;
         }
         if (textbox.Name.IndexOf("txt_Yahoo") != -1)
         {
           this.linkLab_Yahoo.Visible = true;
-          this.linkLab_Yahoo.Tag = (object) url;
+          this.linkLab_Yahoo.Tag = url;
           this.searchStop[2] = false;
         }
         if (textbox.Name.IndexOf("txt_Sousou") != -1)
         {
           this.linkLab_Soso.Visible = true;
-          this.linkLab_Soso.Tag = (object) url;
+          this.linkLab_Soso.Tag = url;
           this.searchStop[3] = false;
         }
         if (textbox.Name.IndexOf("txt_Bing") != -1)
         {
           this.linkLab_Bing.Visible = true;
-          this.linkLab_Bing.Tag = (object) url;
+          this.linkLab_Bing.Tag = url;
           this.searchStop[4] = false;
         }
         if (textbox.Name.IndexOf("txt_Sougou") != -1)
         {
           this.linkLab_Sogou.Visible = true;
-          this.linkLab_Sogou.Tag = (object) url;
+          this.linkLab_Sogou.Tag = url;
           this.searchStop[5] = false;
         }
         if (textbox.Name.IndexOf("txt_Youdao") != -1)
         {
           this.linkLab_Youdao.Visible = true;
-          this.linkLab_Youdao.Tag = (object) url;
+          this.linkLab_Youdao.Tag = url;
           this.searchStop[6] = false;
         }
       });
@@ -665,13 +665,13 @@ namespace Tool
           this.searchStop[0] = false;
           this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Baidu.Visible = true));
           this.changeEncode(this.total_keyword, this.encoding[0]);
-          this.linkLab_Baidu.Tag = (object) ("http://www.baidu.com/s?lm=0&si=&rn=" + (object) this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + (object) ((this.inpage[0] - 1) * this.pages));
+          this.linkLab_Baidu.Tag = "http://www.baidu.com/s?lm=0&si=&rn=" + this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + ((this.inpage[0] - 1) * this.pages);
         }
         else
         {
           this.Report(this.txt_Baidu, this.inpage[0], 1);
           this.changeEncode(this.total_keyword, this.encoding[0]);
-          string url = "http://www.baidu.com/s?lm=0&si=&rn=" + (object) this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + (object) ((this.inpage[0] - 1) * this.pages);
+          string url = "http://www.baidu.com/s?lm=0&si=&rn=" + this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + ((this.inpage[0] - 1) * this.pages);
           int startIndex = this.getHtmlString(url, this.encoding[0]).IndexOf("<table cellpadding=\"0\" cellspacing=\"0\"");
           int num1 = this.getHtmlString(url, this.encoding[0]).IndexOf("<br clear=all>");
           int num2 = num1 - startIndex;
@@ -724,7 +724,7 @@ namespace Tool
         this.searchStop[1] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Google.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[1]);
-        this.linkLab_Google.Tag = (object) ("   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages + "&rnd=" + (object) new Random().NextDouble());
+        this.linkLab_Google.Tag = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
       }
       else
       {
@@ -734,7 +734,7 @@ namespace Tool
         {
           if (this.google_language == "zh-CN")
           {
-            string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages + "&rnd=" + (object) new Random().NextDouble();
+            string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div id=ires><ol>");
             string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
             if (strArray1.Length > 1)
@@ -750,7 +750,7 @@ namespace Tool
           }
           if (this.google_language == "zh-TW")
           {
-            string url = "http://www.google.com.hk/search?q=" + newValue + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages;
+            string url = "http://www.google.com.hk/search?q=" + newValue + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div><ol>");
             string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
             if (strArray1.Length > 1)
@@ -764,9 +764,9 @@ namespace Tool
               this.searchBy_Google();
             }
           }
-          if (!(this.google_language == "en"))
+          if (this.google_language != "en")
             return;
-          string url1 = "http://www.google.com.hk/search?q=" + newValue + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + (object) ((this.inpage[1] - 1) * this.pages) + "&num=" + (object) this.pages;
+          string url1 = "http://www.google.com.hk/search?q=" + newValue + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
           int startIndex1 = this.getHtmlString(url1, this.encoding[1]).IndexOf("<div><ol>");
           string[] strArray2 = Regex.Split(this.getHtmlString(url1, this.encoding[1]).Substring(startIndex1), this.total_web, RegexOptions.RightToLeft);
           if (strArray2.Length > 1)
@@ -780,7 +780,7 @@ namespace Tool
             this.searchBy_Google();
           }
         }
-        catch (Exception ex)
+        catch
         {
           this.Invoke((frm_Main.MyInvoke) (() => this.txt_Google.Text = "数据获取失败"));
           this.searchStop[1] = false;
@@ -796,7 +796,7 @@ namespace Tool
         this.searchStop[2] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Yahoo.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[2]);
-        this.linkLab_Yahoo.Tag = (object) ("http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + (object) ((this.inpage[2] - 1) * 10));
+        this.linkLab_Yahoo.Tag = "http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
       }
       else
       {
@@ -806,7 +806,7 @@ namespace Tool
           string newValue = this.changeEncode(this.total_keyword, this.encoding[2]);
           if (this.yahoo_language == "zh-CN")
           {
-            string url = "http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + (object) ((this.inpage[2] - 1) * 10);
+            string url = "http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
             string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
             if (strArray1.Length > 1)
             {
@@ -821,7 +821,7 @@ namespace Tool
           }
           if (this.yahoo_language == "zh-TW")
           {
-            string url = "http://tw.search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + (object) ((this.inpage[2] - 1) * 10 + 1);
+            string url = "http://tw.search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
             string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
             if (strArray1.Length > 1)
             {
@@ -834,9 +834,9 @@ namespace Tool
               this.searchBy_Yahoo();
             }
           }
-          if (!(this.yahoo_language == "en"))
+          if (this.yahoo_language != "en")
             return;
-          string url1 = "http://search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + (object) ((this.inpage[2] - 1) * 10 + 1);
+          string url1 = "http://search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
           string[] strArray2 = Regex.Split(this.getHtmlString(url1, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
           if (strArray2.Length > 1)
           {
@@ -865,13 +865,13 @@ namespace Tool
         this.searchStop[3] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Soso.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[3]);
-        this.linkLab_Soso.Tag = (object) ("http://www.soso.com/q?w=" + newValue + "&pg=" + (object) ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0");
+        this.linkLab_Soso.Tag = "http://www.soso.com/q?w=" + newValue + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
       }
       else
       {
         this.Report(this.txt_Sousou, this.inpage[3], 1);
         string newValue = this.changeEncode(this.total_keyword, this.encoding[3]);
-        string url = "http://www.soso.com/q?w=" + newValue + "&pg=" + (object) ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
+        string url = "http://www.soso.com/q?w=" + newValue + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
         try
         {
           string[] strArray = Regex.Split(this.get_sousou_HtmlString(url, "gb2312"), this.total_web, RegexOptions.IgnoreCase);
@@ -902,13 +902,13 @@ namespace Tool
         this.searchStop[4] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Bing.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[4]);
-        this.linkLab_Bing.Tag = (object) ("http://cn.bing.com/search?q=" + newValue + "&first=" + (object) ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all");
+        this.linkLab_Bing.Tag = "http://cn.bing.com/search?q=" + newValue + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
       }
       else
       {
         this.Report(this.txt_Bing, this.inpage[4], 1);
         string newValue = this.changeEncode(this.total_keyword, this.encoding[4]);
-        string url = "http://cn.bing.com/search?q=" + newValue + "&first=" + (object) ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
+        string url = "http://cn.bing.com/search?q=" + newValue + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
         try
         {
           string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[4]), this.total_web, RegexOptions.IgnoreCase);
@@ -939,13 +939,13 @@ namespace Tool
         this.searchStop[5] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Sogou.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[5]);
-        this.linkLab_Sogou.Tag = (object) ("http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + (object) this.inpage[5]);
+        this.linkLab_Sogou.Tag = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
       }
       else
       {
         this.Report(this.txt_Sougou, this.inpage[5], 1);
         string newValue = this.changeEncode(this.total_keyword, this.encoding[5]);
-        string url = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + (object) this.inpage[5];
+        string url = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
         try
         {
           string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[5]), this.total_web, RegexOptions.IgnoreCase);
@@ -976,13 +976,13 @@ namespace Tool
         this.searchStop[6] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Youdao.Visible = true));
         string newValue = this.changeEncode(this.total_keyword, this.encoding[6]);
-        this.linkLab_Youdao.Tag = (object) ("http://www.youdao.com/search?q=" + newValue + "&start=" + (object) ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page");
+        this.linkLab_Youdao.Tag = "http://www.youdao.com/search?q=" + newValue + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
       }
       else
       {
         this.Report(this.txt_Youdao, this.inpage[6], 1);
         string newValue = this.changeEncode(this.total_keyword, this.encoding[6]);
-        string url = "http://www.youdao.com/search?q=" + newValue + "&start=" + (object) ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
+        string url = "http://www.youdao.com/search?q=" + newValue + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
         try
         {
           string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[6]), this.total_web, RegexOptions.IgnoreCase);
@@ -1033,21 +1033,21 @@ namespace Tool
       this.keywordStr = "";
       this.keywordresult = "";
       Regex regex = new Regex("([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?");
-      if (!this.chk_Baidu.Checked && !this.chk_Google.Checked && (!this.chk_Yahoo.Checked && !this.chk_Soso.Checked) && (!this.chk_Bing.Checked && !this.chk_Sougou.Checked && !this.chk_Youdao.Checked))
+      if (!this.chk_Baidu.Checked && !this.chk_Google.Checked && !this.chk_Yahoo.Checked && !this.chk_Soso.Checked && !this.chk_Bing.Checked && !this.chk_Sougou.Checked && !this.chk_Youdao.Checked)
       {
-        int num1 = (int) MessageBox.Show("至少选择一个搜索引擎！");
+        MessageBox.Show("至少选择一个搜索引擎！");
       }
       else if ("" == this.combo_Keyword.Text)
       {
-        int num2 = (int) MessageBox.Show("关键字不能为空!");
+        MessageBox.Show("关键字不能为空!");
       }
       else if ("" == this.combo_Web.Text)
       {
-        int num3 = (int) MessageBox.Show("网址不能为空!");
+        MessageBox.Show("网址不能为空!");
       }
       else if (!regex.IsMatch(this.combo_Web.Text.Trim()))
       {
-        int num4 = (int) MessageBox.Show("请输入合法的网址!");
+        MessageBox.Show("请输入合法的网址!");
       }
       else
       {
@@ -1063,7 +1063,7 @@ namespace Tool
         this.btn_Searchall.Enabled = false;
         this.Lb_sousuo.Visible = true;
         frm_Main.DelegateName dele = new frm_Main.DelegateName(this.Produce);
-        dele.BeginInvoke(new AsyncCallback(this.ThreadStopInfo), (object) dele);
+        dele.BeginInvoke(new AsyncCallback(this.ThreadStopInfo), dele);
       }
     }
 
@@ -1072,7 +1072,7 @@ namespace Tool
       bool flag = false;
       this.total_web = "http://" + this.combo_Web.Text;
       XmlDocument xmlDocument = new XmlDocument();
-      xmlDocument.XmlResolver = (XmlResolver) null;
+      xmlDocument.XmlResolver = null;
       xmlDocument.Load("xmlDoc.xml");
       foreach (XmlNode childNode1 in xmlDocument.SelectSingleNode("Web").ChildNodes)
       {
@@ -1299,7 +1299,7 @@ namespace Tool
       this.combo_Keyword.Text = "";
       this.combo_Keyword.Items.Clear();
       XmlDocument xmlDocument = new XmlDocument();
-      xmlDocument.XmlResolver = (XmlResolver) null;
+      xmlDocument.XmlResolver = null;
       xmlDocument.Load("xmlDoc.xml");
       foreach (XmlNode childNode1 in xmlDocument.SelectSingleNode("Web").ChildNodes)
       {
@@ -1311,7 +1311,7 @@ namespace Tool
             XmlElement xe = (XmlElement) childNode2;
             if (xe.Name == "keyword")
             {
-              this.combo_Keyword.Items.Add((object) xe.InnerText);
+              this.combo_Keyword.Items.Add(xe.InnerText);
               this.combo_Keyword.SelectedIndex = 0;
             }
           }
@@ -1323,7 +1323,7 @@ namespace Tool
     {
       try
       {
-        if (!(this.linkLab_Baidu.Tag == (object) ""))
+        if (this.linkLab_Baidu.Tag != (object) "")
           Process.Start(this.linkLab_Baidu.Tag.ToString());
         else
           Process.Start("http://www.baidu.com/");
@@ -1342,9 +1342,9 @@ namespace Tool
         using (WebResponse response = httpWebRequest.GetResponse())
           return new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)).ReadToEnd();
       }
-      catch (Exception ex)
+      catch
       {
-        return (string) null;
+        return null;
       }
     }
 
@@ -1357,7 +1357,7 @@ namespace Tool
     {
       try
       {
-        if (!(this.linkLab_Yahoo.Tag == (object) ""))
+        if (this.linkLab_Yahoo.Tag != (object) "")
           Process.Start(this.linkLab_Yahoo.Tag.ToString());
         else
           Process.Start("http://www.yahoo.com/");
@@ -1378,7 +1378,7 @@ namespace Tool
     {
       try
       {
-        if (!(this.linkLab_Bing.Tag == (object) ""))
+        if (this.linkLab_Bing.Tag != (object) "")
           Process.Start(this.linkLab_Bing.Tag.ToString());
       }
       catch
@@ -1404,7 +1404,7 @@ namespace Tool
     {
       string str = "";
       XmlDocument xmlDocument = new XmlDocument();
-      xmlDocument.XmlResolver = (XmlResolver) null;
+      xmlDocument.XmlResolver = null;
       xmlDocument.Load("xmlDoc.xml");
       foreach (XmlNode childNode1 in xmlDocument.SelectSingleNode("Web").ChildNodes)
       {
@@ -1429,7 +1429,7 @@ namespace Tool
         string str = this.combo_Web.Text + ";" + this.combo_Keyword.Text + ";" + this.txt_Baidu.Text + ";" + this.txt_Google.Text + ";" + this.txt_Yahoo.Text + ";" + this.txt_Sousou.Text + ";" + this.txt_Bing.Text + ";" + this.txt_Sougou.Text + ";" + this.txt_Youdao.Text;
         new frm_SearchResult(str)
         {
-          Owner = (Form) this
+          Owner = this
         }.ShowDialog();
       }
       else
@@ -1439,7 +1439,7 @@ namespace Tool
           new Thread(new ThreadStart(this.ExportHtml)).Start();
           new Thread(new ThreadStart(this.ExportExcel)).Start();
         }
-        catch (Exception ex)
+        catch
         {
         }
       }
@@ -1453,7 +1453,7 @@ namespace Tool
         string[] strArray1 = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
         string[] strArray2 = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
         FileStream fileStream = new FileStream(Application.StartupPath + "\\Result.html", FileMode.Create, FileAccess.Write);
-        StreamWriter streamWriter = new StreamWriter((Stream) fileStream, Encoding.Unicode);
+        StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Unicode);
         streamWriter.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
         streamWriter.WriteLine("<head>");
         streamWriter.WriteLine("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />");
@@ -1462,7 +1462,7 @@ namespace Tool
         streamWriter.WriteLine("</head>");
         streamWriter.WriteLine("<body  style=\"text-align:center\">");
         streamWriter.WriteLine("<div class=\"mainDiv\">");
-        streamWriter.WriteLine("<div class=\"tip\"><img src=\"images/rdot.gif\" width=\"29\" height=\"32\" align=\"absmiddle\" /> 查询网址：<b>" + this.total_web + "</b> 　|　 查询范围：<b>" + (object) this.numupd_Start.Value + "-" + (object) this.numupd_End.Value + "</b>页 　|　 生成时间：<b>" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</b></div>");
+        streamWriter.WriteLine("<div class=\"tip\"><img src=\"images/rdot.gif\" width=\"29\" height=\"32\" align=\"absmiddle\" /> 查询网址：<b>" + this.total_web + "</b> 　|　 查询范围：<b>" + this.numupd_Start.Value + "-" + this.numupd_End.Value + "</b>页 　|　 生成时间：<b>" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "</b></div>");
         streamWriter.WriteLine("<table border=\"0\" align=\"center\" cellpadding=\"3\" cellspacing=\"1\" class=\"resTable\" id=\"resTable\">");
         streamWriter.WriteLine("<tr class=\"capTr\">");
         streamWriter.WriteLine("<td>序号</td>");
@@ -1479,7 +1479,7 @@ namespace Tool
         for (int index = 0; index < strArray1.Length - 1; ++index)
         {
           string[] strArray3 = Regex.Split(strArray1[index], ";", RegexOptions.IgnoreCase);
-          streamWriter.WriteLine("<td>" + (object) (index + 1) + "</td>");
+          streamWriter.WriteLine("<td>" + (index + 1) + "</td>");
           streamWriter.WriteLine("<td><b>" + strArray2[index] + "</b></td><td>" + strArray3[0] + "</td>");
           streamWriter.WriteLine("<td>" + strArray3[1] + "</td>");
           streamWriter.WriteLine("<td>" + strArray3[2] + "</td>");
@@ -1500,60 +1500,60 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message, "错误提示");
+        MessageBox.Show(ex.Message, "错误提示");
       }
     }
 
     private void ExportExcel()
     {
-      Excel.Application app = (Excel.Application) null;
+      Excel.Application app = null;
       try
       {
-        app = (Excel.Application) new Excel.ApplicationClass();
+        app = new Excel.ApplicationClass();
         app.Visible = false;
         this.fileName = this.combo_Web.Text + "_" + DateTime.Now.ToString("yyyy-MM-dd") + ".xls";
-        app.Application.Workbooks.Add((object) true);
-        app.Cells[(object) 1, (object) 1] = (object) ("报表生成时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
-        app.Cells[(object) 2, (object) 1] = (object) ("查询网址:" + this.combo_Web.Text + "    查询范围:" + this.numupd_Start.Value.ToString() + "-" + this.numupd_End.Value.ToString() + "页");
-        app.Cells[(object) 4, (object) 1] = (object) "关键字/搜索引擎";
-        app.Cells[(object) 4, (object) 2] = (object) "百度";
-        app.Cells[(object) 4, (object) 3] = (object) "Google";
-        app.Cells[(object) 4, (object) 4] = (object) "Yahoo";
-        app.Cells[(object) 4, (object) 5] = (object) "soso";
-        app.Cells[(object) 4, (object) 6] = (object) "bing";
-        app.Cells[(object) 4, (object) 7] = (object) "搜狗";
-        app.Cells[(object) 4, (object) 8] = (object) "有道";
+        app.Application.Workbooks.Add(true);
+        app.Cells[1, 1] = "报表生成时间:" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+        app.Cells[2, 1] = "查询网址:" + this.combo_Web.Text + "    查询范围:" + this.numupd_Start.Value.ToString() + "-" + this.numupd_End.Value.ToString() + "页";
+        app.Cells[4, 1] = "关键字/搜索引擎";
+        app.Cells[4, 2] = "百度";
+        app.Cells[4, 3] = "Google";
+        app.Cells[4, 4] = "Yahoo";
+        app.Cells[4, 5] = "soso";
+        app.Cells[4, 6] = "bing";
+        app.Cells[4, 7] = "搜狗";
+        app.Cells[4, 8] = "有道";
         string[] strArray1 = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
         for (int index1 = 0; index1 < strArray1.Length - 1; ++index1)
         {
           string[] strArray2 = Regex.Split(strArray1[index1], ";", RegexOptions.IgnoreCase);
           string[] strArray3 = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
           for (int index2 = 0; index2 < strArray3.Length - 1; ++index2)
-            app.Cells[(object) (5 + index1), (object) 1] = (object) strArray3[index1];
+            app.Cells[5 + index1, 1] = strArray3[index1];
           for (int index2 = 0; index2 < 7; ++index2)
           {
-            app.Cells[(object) (5 + index1), (object) 2] = (object) strArray2[0];
-            app.Cells[(object) (5 + index1), (object) 3] = (object) strArray2[1];
-            app.Cells[(object) (5 + index1), (object) 4] = (object) strArray2[2];
-            app.Cells[(object) (5 + index1), (object) 5] = (object) strArray2[3];
-            app.Cells[(object) (5 + index1), (object) 6] = (object) strArray2[4];
-            app.Cells[(object) (5 + index1), (object) 7] = (object) strArray2[5];
-            app.Cells[(object) (5 + index1), (object) 8] = (object) strArray2[6];
+            app.Cells[5 + index1, 2] = strArray2[0];
+            app.Cells[5 + index1, 3] = strArray2[1];
+            app.Cells[5 + index1, 4] = strArray2[2];
+            app.Cells[5 + index1, 5] = strArray2[3];
+            app.Cells[5 + index1, 6] = strArray2[4];
+            app.Cells[5 + index1, 7] = strArray2[5];
+            app.Cells[5 + index1, 8] = strArray2[6];
           }
         }
         app.DisplayAlerts = false;
         if (File.Exists(Application.StartupPath + "/" + this.fileName))
-          app.ActiveWorkbook.SaveCopyAs((object) (Application.StartupPath + "/" + this.fileName));
+          app.ActiveWorkbook.SaveCopyAs(Application.StartupPath + "/" + this.fileName);
         else
-          app.ActiveWorkbook.SaveAs((object) (Application.StartupPath + "/" + this.fileName), Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+          app.ActiveWorkbook.SaveAs(Application.StartupPath + "/" + this.fileName, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
         app.Quit();
-        app = (Excel.Application) null;
+        app = null;
       }
-      catch (Exception ex)
+      catch
       {
         if (app != null)
           app.Quit();
-        int num = (int) MessageBox.Show("您没注册office服务 不能导出！");
+        MessageBox.Show("您没注册office服务 不能导出！");
       }
     }
 
@@ -1590,7 +1590,7 @@ namespace Tool
         foreach (XmlNode xmlNode1 in childNodes1)
         {
           XmlElement xmlElement = (XmlElement) xmlNode1;
-          this.combo_Web.Items.Add((object) xmlElement.GetAttribute("value"));
+          this.combo_Web.Items.Add(xmlElement.GetAttribute("value"));
           if (xmlElement.GetAttribute("value") == this.combo_Web.Text)
           {
             foreach (XmlNode xmlNode2 in xmlElement.ChildNodes)
@@ -1598,7 +1598,7 @@ namespace Tool
               XmlElement xe = (XmlElement) xmlNode2;
               if (xe.Name == "keyword")
               {
-                this.combo_Keyword.Items.Add((object) xe.InnerText);
+                this.combo_Keyword.Items.Add(xe.InnerText);
                 this.combo_Keyword.SelectedIndex = 0;
               }
             }
@@ -1618,7 +1618,7 @@ namespace Tool
         {
           XmlElement xmlElement = (XmlElement) xmlNode1;
           this.combo_Web.Text = xmlElement.GetAttribute("value");
-          this.combo_Web.Items.Add((object) xmlElement.GetAttribute("value"));
+          this.combo_Web.Items.Add(xmlElement.GetAttribute("value"));
           if (xmlElement.GetAttribute("value") == this.combo_Web.Text)
           {
             foreach (XmlNode xmlNode2 in xmlElement.ChildNodes)
@@ -1626,7 +1626,7 @@ namespace Tool
               XmlElement xe = (XmlElement) xmlNode2;
               if (xe.Name == "keyword")
               {
-                this.combo_Keyword.Items.Add((object) xe.InnerText);
+                this.combo_Keyword.Items.Add(xe.InnerText);
                 this.combo_Keyword.SelectedIndex = 0;
               }
             }
@@ -1650,7 +1650,7 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message + "错误提示");
+        MessageBox.Show(ex.Message + "错误提示");
       }
     }
 
@@ -1674,7 +1674,7 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message + "错误提示");
+        MessageBox.Show(ex.Message + "错误提示");
       }
     }
 
@@ -1698,7 +1698,7 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message + "错误提示");
+        MessageBox.Show(ex.Message + "错误提示");
       }
     }
 
@@ -1722,7 +1722,7 @@ namespace Tool
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message + "错误提示");
+        MessageBox.Show(ex.Message + "错误提示");
       }
     }
 
@@ -1911,7 +1911,7 @@ namespace Tool
         flag = true;
         return flag;
       }
-      catch (Exception ex)
+      catch
       {
         return flag;
       }
@@ -1939,7 +1939,7 @@ namespace Tool
         cryptoServiceProvider.Key = Encoding.ASCII.GetBytes(sKey);
         cryptoServiceProvider.IV = Encoding.ASCII.GetBytes(sKey);
         MemoryStream memoryStream = new MemoryStream();
-        using (CryptoStream cryptoStream = new CryptoStream((Stream) memoryStream, cryptoServiceProvider.CreateEncryptor(), CryptoStreamMode.Write))
+        using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoServiceProvider.CreateEncryptor(), CryptoStreamMode.Write))
         {
           cryptoStream.Write(bytes, 0, bytes.Length);
           cryptoStream.FlushFinalBlock();
@@ -1959,7 +1959,7 @@ namespace Tool
         cryptoServiceProvider.Key = Encoding.ASCII.GetBytes(sKey);
         cryptoServiceProvider.IV = Encoding.ASCII.GetBytes(sKey);
         MemoryStream memoryStream = new MemoryStream();
-        using (CryptoStream cryptoStream = new CryptoStream((Stream) memoryStream, cryptoServiceProvider.CreateDecryptor(), CryptoStreamMode.Write))
+        using (CryptoStream cryptoStream = new CryptoStream(memoryStream, cryptoServiceProvider.CreateDecryptor(), CryptoStreamMode.Write))
         {
           cryptoStream.Write(inputBuffer, 0, inputBuffer.Length);
           cryptoStream.FlushFinalBlock();
@@ -2051,7 +2051,7 @@ namespace Tool
         str = Process.GetCurrentProcess().ProcessName;
         return str;
       }
-      catch (Exception ex)
+      catch
       {
         return str;
       }
@@ -2143,9 +2143,9 @@ namespace Tool
         using (WebResponse response = httpWebRequest.GetResponse())
           return new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(encoding)).ReadToEnd();
       }
-      catch (Exception ex)
+      catch
       {
-        return (string) null;
+        return null;
       }
     }
 
