@@ -203,9 +203,7 @@ namespace Tool
       }
       try
       {
-        frm_Main.Add_ThisThread callback = new frm_Main.Add_ThisThread(this.add_Thread);
-        AsyncCallback callback1 = new AsyncCallback(this.CallBackThreadStop);
-        asyncResult = (IAsyncResult) this.gropbo_result.BeginInvoke((Delegate) callback, (object[]) null);
+        this.gropbo_result.BeginInvoke(new frm_Main.Add_ThisThread(this.add_Thread));
       }
       catch (Exception ex)
       {
@@ -251,7 +249,6 @@ namespace Tool
         this.panel1.Controls.Add(this.panel);
         this.btn_exportResults.Enabled = true;
         this.Lb_sousuo.Text = "批量查询查询完毕！";
-        this.btn_exportResults.Enabled = true;
       }
       else
         this.btn_exportResults.Enabled = false;
@@ -460,7 +457,7 @@ namespace Tool
     private void start_Query()
     {
       this.backAll();
-      this.total_keyword = this.combo_Keyword.Text.ToString().Trim();
+      this.total_keyword = this.combo_Keyword.Text.Trim();
       this.total_web = this.combo_Web.Text;
       if (!this.chk_Baidu.Checked && !this.chk_Google.Checked && !this.chk_Yahoo.Checked && !this.chk_Soso.Checked && !this.chk_Bing.Checked && !this.chk_Sougou.Checked && !this.chk_Youdao.Checked)
       {
@@ -664,13 +661,11 @@ namespace Tool
           this.Report(this.txt_Baidu, this.inpage[0], 2);
           this.searchStop[0] = false;
           this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Baidu.Visible = true));
-          this.changeEncode(this.total_keyword, this.encoding[0]);
           this.linkLab_Baidu.Tag = "http://www.baidu.com/s?lm=0&si=&rn=" + this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + ((this.inpage[0] - 1) * this.pages);
         }
         else
         {
           this.Report(this.txt_Baidu, this.inpage[0], 1);
-          this.changeEncode(this.total_keyword, this.encoding[0]);
           string url = "http://www.baidu.com/s?lm=0&si=&rn=" + this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + ((this.inpage[0] - 1) * this.pages);
           int startIndex = this.getHtmlString(url, this.encoding[0]).IndexOf("<table cellpadding=\"0\" cellspacing=\"0\"");
           int num1 = this.getHtmlString(url, this.encoding[0]).IndexOf("<br clear=all>");
@@ -685,14 +680,14 @@ namespace Tool
               int od;
               if (this.baidu_jingjia == 1)
               {
-                od = Convert.ToInt32((this.inpage[0] - 1) * this.pages + Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length);
+                od = (this.inpage[0] - 1) * this.pages + Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length;
               }
               else
               {
                 int length1 = Regex.Split(txt, ">推广</a>", RegexOptions.IgnoreCase).Length;
                 int length2 = Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length;
                 int num3 = length1 - 1 + length2;
-                od = Convert.ToInt32((this.inpage[0] - 1) * this.pages) + num3;
+                od = (this.inpage[0] - 1) * this.pages + num3;
               }
               this.resRep(this.txt_Baidu, url, od);
             }
@@ -1069,7 +1064,6 @@ namespace Tool
 
     private void Produce()
     {
-      bool flag = false;
       this.total_web = "http://" + this.combo_Web.Text;
       XmlDocument xmlDocument = new XmlDocument();
       xmlDocument.XmlResolver = null;
@@ -1079,8 +1073,6 @@ namespace Tool
         XmlElement xmlElement = (XmlElement) childNode1;
         if (xmlElement.GetAttribute("value") != this.combo_Web.Text)
           continue;
-        flag = true;
-        int num = 1;
         foreach (XmlNode childNode2 in xmlElement.ChildNodes)
         {
           XmlElement xmlElement1 = (XmlElement) childNode2;
@@ -1101,7 +1093,6 @@ namespace Tool
               Thread.Sleep(this.sleeptime);
             }
           }
-          ++num;
         }
       }
     }
@@ -1901,19 +1892,17 @@ namespace Tool
 
     private bool write_text(string url_text, string load_url, string banben, string type_id, string jincheng_name)
     {
-      bool flag = false;
       try
       {
         StreamWriter streamWriter = new StreamWriter(url_text);
-        streamWriter.WriteLine("" + this.Encrypt(load_url, "KEY_HERE") + "," + banben + "," + type_id + "," + jincheng_name);
+        streamWriter.WriteLine(this.Encrypt(load_url, "KEY_HERE") + "," + banben + "," + type_id + "," + jincheng_name);
         streamWriter.Flush();
         streamWriter.Close();
-        flag = true;
-        return flag;
+        return true;
       }
       catch
       {
-        return flag;
+        return false;
       }
     }
 
@@ -1965,9 +1954,9 @@ namespace Tool
           cryptoStream.FlushFinalBlock();
           cryptoStream.Close();
         }
-        string stringVar = Encoding.UTF8.GetString(memoryStream.ToArray());
+        string plainText = Encoding.UTF8.GetString(memoryStream.ToArray());
         memoryStream.Close();
-        return stringVar;
+        return plainText;
       }
     }
 
@@ -2048,8 +2037,7 @@ namespace Tool
       string str = "友情连接查询";
       try
       {
-        str = Process.GetCurrentProcess().ProcessName;
-        return str;
+        return Process.GetCurrentProcess().ProcessName;
       }
       catch
       {
