@@ -164,11 +164,11 @@ namespace Tool
     {
       try
       {
-        string str = "";
-        string requestUriString = this.getHtmlString("http://www.rank-tools.example/keywordtools/gg.htm", "gb2312");
-        foreach (Match match in new Regex("http://[a-z0-9A-Z.?/_]*.(jpg|jpeg|gif|png)", RegexOptions.IgnoreCase).Matches(requestUriString))
-          str = match.ToString();
-        Image.FromStream(WebRequest.Create(new Uri(str)).GetResponse().GetResponseStream());
+        string url = "";
+        string htmlString = this.getHtmlString("http://www.rank-tools.example/keywordtools/gg.htm", "gb2312");
+        foreach (Match match in new Regex("http://[a-z0-9A-Z.?/_]*.(jpg|jpeg|gif|png)", RegexOptions.IgnoreCase).Matches(htmlString))
+          url = match.ToString();
+        Image.FromStream(WebRequest.Create(new Uri(url)).GetResponse().GetResponseStream());
       }
       catch
       {
@@ -220,16 +220,16 @@ namespace Tool
       this.panel.Location = new Point(9, 0);
       this.panel.Size = new Size(700, 58);
       this.panel.AutoScroll = false;
-      string[] strArray1 = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
-      if (strArray1.Length - 1 != 0)
+      string[] keywords = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
+      if (keywords.Length - 1 != 0)
       {
-        for (int index = 0; index < strArray1.Length - 1; ++index)
+        for (int index = 0; index < keywords.Length - 1; ++index)
         {
           if (index < 9)
           {
             LinkLabel linkLabel = new LinkLabel();
             linkLabel.Name = index.ToString();
-            linkLabel.Text = strArray1[index];
+            linkLabel.Text = keywords[index];
             linkLabel.Location = new Point(12 + index * 75, 20);
             linkLabel.Size = new Size(75, 23);
             linkLabel.Click += new EventHandler(this.button_Click);
@@ -239,7 +239,7 @@ namespace Tool
           {
             LinkLabel linkLabel = new LinkLabel();
             linkLabel.Name = index.ToString();
-            linkLabel.Text = strArray1[index];
+            linkLabel.Text = keywords[index];
             linkLabel.Location = new Point(12 + (index - 9) * 75, 45);
             linkLabel.Size = new Size(75, 23);
             linkLabel.Click += new EventHandler(this.button_Click);
@@ -668,15 +668,15 @@ namespace Tool
           this.Report(this.txt_Baidu, this.inpage[0], 1);
           string url = "http://www.baidu.com/s?lm=0&si=&rn=" + this.pages + "&ie=gb2312&ct=0&cl=3&wd=" + this.changeEncode(this.total_keyword, this.encoding[0]) + "&pn=" + ((this.inpage[0] - 1) * this.pages);
           int startIndex = this.getHtmlString(url, this.encoding[0]).IndexOf("<table cellpadding=\"0\" cellspacing=\"0\"");
-          int num1 = this.getHtmlString(url, this.encoding[0]).IndexOf("<br clear=all>");
-          int num2 = num1 - startIndex;
-          string htmlString = this.getHtmlString(url, this.encoding[0]).Substring(startIndex, num2);
+          int endIndex = this.getHtmlString(url, this.encoding[0]).IndexOf("<br clear=all>");
+          int length = endIndex - startIndex;
+          string htmlString = this.getHtmlString(url, this.encoding[0]).Substring(startIndex, length);
           try
           {
-            string[] strArray = Regex.Split(htmlString, this.total_web, RegexOptions.IgnoreCase);
-            if (strArray.Length > 1)
+            string[] parts = Regex.Split(htmlString, this.total_web, RegexOptions.IgnoreCase);
+            if (parts.Length > 1)
             {
-              string txt = strArray[0];
+              string txt = parts[0];
               int od;
               if (this.baidu_jingjia == 1)
               {
@@ -686,8 +686,8 @@ namespace Tool
               {
                 int length1 = Regex.Split(txt, ">推广</a>", RegexOptions.IgnoreCase).Length;
                 int length2 = Regex.Split(txt, "<font color=\"#008000\">", RegexOptions.IgnoreCase).Length;
-                int num3 = length1 - 1 + length2;
-                od = (this.inpage[0] - 1) * this.pages + num3;
+                int position = length1 - 1 + length2;
+                od = (this.inpage[0] - 1) * this.pages + position;
               }
               this.resRep(this.txt_Baidu, url, od);
             }
@@ -731,10 +731,10 @@ namespace Tool
           {
             string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div id=ires><ol>");
-            string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
-            if (strArray1.Length > 1)
+            string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
+            if (parts.Length > 1)
             {
-              int od = (this.inpage[1] - 1) * this.pages + Regex.Split(strArray1[0], "网页快照", RegexOptions.IgnoreCase).Length;
+              int od = (this.inpage[1] - 1) * this.pages + Regex.Split(parts[0], "网页快照", RegexOptions.IgnoreCase).Length;
               this.resRep(this.txt_Google, url, od);
             }
             else
@@ -747,10 +747,10 @@ namespace Tool
           {
             string url = "http://www.google.com.hk/search?q=" + newValue + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div><ol>");
-            string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
-            if (strArray1.Length > 1)
+            string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
+            if (parts.Length > 1)
             {
-              int od = (this.inpage[1] - 1) * this.pages + Regex.Split(strArray1[0], "网页快照", RegexOptions.IgnoreCase).Length;
+              int od = (this.inpage[1] - 1) * this.pages + Regex.Split(parts[0], "网页快照", RegexOptions.IgnoreCase).Length;
               this.resRep(this.txt_Google, url, od);
             }
             else
@@ -763,10 +763,10 @@ namespace Tool
             return;
           string url1 = "http://www.google.com.hk/search?q=" + newValue + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
           int startIndex1 = this.getHtmlString(url1, this.encoding[1]).IndexOf("<div><ol>");
-          string[] strArray2 = Regex.Split(this.getHtmlString(url1, this.encoding[1]).Substring(startIndex1), this.total_web, RegexOptions.RightToLeft);
-          if (strArray2.Length > 1)
+          string[] parts1 = Regex.Split(this.getHtmlString(url1, this.encoding[1]).Substring(startIndex1), this.total_web, RegexOptions.RightToLeft);
+          if (parts1.Length > 1)
           {
-            int od = (this.inpage[1] - 1) * this.pages + Regex.Split(strArray2[0], "网页快照", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[1] - 1) * this.pages + Regex.Split(parts1[0], "网页快照", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Google, url1, od);
           }
           else
@@ -802,10 +802,10 @@ namespace Tool
           if (this.yahoo_language == "zh-CN")
           {
             string url = "http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
-            string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
-            if (strArray1.Length > 1)
+            string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
+            if (parts.Length > 1)
             {
-              int od = (this.inpage[2] - 1) * 10 + Regex.Split(strArray1[0], ">快照</a>", RegexOptions.IgnoreCase).Length;
+              int od = (this.inpage[2] - 1) * 10 + Regex.Split(parts[0], ">快照</a>", RegexOptions.IgnoreCase).Length;
               this.resRep(this.txt_Yahoo, url, od);
             }
             else
@@ -817,10 +817,10 @@ namespace Tool
           if (this.yahoo_language == "zh-TW")
           {
             string url = "http://tw.search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
-            string[] strArray1 = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
-            if (strArray1.Length > 1)
+            string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
+            if (parts.Length > 1)
             {
-              int od = (this.inpage[2] - 1) * 10 + Regex.Split(strArray1[0], ">更多此站結果</a>", RegexOptions.IgnoreCase).Length;
+              int od = (this.inpage[2] - 1) * 10 + Regex.Split(parts[0], ">更多此站結果</a>", RegexOptions.IgnoreCase).Length;
               this.resRep(this.txt_Yahoo, url, od);
             }
             else
@@ -832,10 +832,10 @@ namespace Tool
           if (this.yahoo_language != "en")
             return;
           string url1 = "http://search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
-          string[] strArray2 = Regex.Split(this.getHtmlString(url1, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
-          if (strArray2.Length > 1)
+          string[] parts1 = Regex.Split(this.getHtmlString(url1, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
+          if (parts1.Length > 1)
           {
-            int od = (this.inpage[2] - 1) * 10 + Regex.Split(strArray2[0], ">Cached</a>", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[2] - 1) * 10 + Regex.Split(parts1[0], ">Cached</a>", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Yahoo, url1, od);
           }
           else
@@ -869,10 +869,10 @@ namespace Tool
         string url = "http://www.soso.com/q?w=" + newValue + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
         try
         {
-          string[] strArray = Regex.Split(this.get_sousou_HtmlString(url, "gb2312"), this.total_web, RegexOptions.IgnoreCase);
-          if (strArray.Length > 1)
+          string[] parts = Regex.Split(this.get_sousou_HtmlString(url, "gb2312"), this.total_web, RegexOptions.IgnoreCase);
+          if (parts.Length > 1)
           {
-            int od = (this.inpage[3] - 1) * 10 + Regex.Split(strArray[0], "网页快照", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[3] - 1) * 10 + Regex.Split(parts[0], "网页快照", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Sousou, url, od);
           }
           else
@@ -906,10 +906,10 @@ namespace Tool
         string url = "http://cn.bing.com/search?q=" + newValue + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
         try
         {
-          string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[4]), this.total_web, RegexOptions.IgnoreCase);
-          if (strArray.Length > 1)
+          string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[4]), this.total_web, RegexOptions.IgnoreCase);
+          if (parts.Length > 1)
           {
-            int od = (this.inpage[4] - 1) * 10 + Regex.Split(strArray[0], "缓存页", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[4] - 1) * 10 + Regex.Split(parts[0], "缓存页", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Bing, url, od);
           }
           else
@@ -943,10 +943,10 @@ namespace Tool
         string url = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
         try
         {
-          string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[5]), this.total_web, RegexOptions.IgnoreCase);
-          if (strArray.Length > 1)
+          string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[5]), this.total_web, RegexOptions.IgnoreCase);
+          if (parts.Length > 1)
           {
-            int od = (this.inpage[5] - 1) * 10 + Regex.Split(strArray[0], "网页预览", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[5] - 1) * 10 + Regex.Split(parts[0], "网页预览", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Sougou, url, od);
           }
           else
@@ -980,10 +980,10 @@ namespace Tool
         string url = "http://www.youdao.com/search?q=" + newValue + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
         try
         {
-          string[] strArray = Regex.Split(this.getHtmlString(url, this.encoding[6]), this.total_web, RegexOptions.IgnoreCase);
-          if (strArray.Length > 1)
+          string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[6]), this.total_web, RegexOptions.IgnoreCase);
+          if (parts.Length > 1)
           {
-            int od = (this.inpage[6] - 1) * 10 + Regex.Split(strArray[0], ">快照</a>", RegexOptions.IgnoreCase).Length;
+            int od = (this.inpage[6] - 1) * 10 + Regex.Split(parts[0], ">快照</a>", RegexOptions.IgnoreCase).Length;
             this.resRep(this.txt_Youdao, url, od);
           }
           else
@@ -1075,20 +1075,20 @@ namespace Tool
           continue;
         foreach (XmlNode childNode2 in xmlElement.ChildNodes)
         {
-          XmlElement xmlElement1 = (XmlElement) childNode2;
-          if (xmlElement1.Name == "keyword")
+          XmlElement keywordElement = (XmlElement) childNode2;
+          if (keywordElement.Name == "keyword")
           {
             this.Invoke((frm_Main.MyInvoke) this.backAll);
             if (this.stop)
             {
               this.keywordresult += "用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询;用户停止批量查询*";
-              this.keywordStr = this.keywordStr + xmlElement1.InnerText + ";";
+              this.keywordStr = this.keywordStr + keywordElement.InnerText + ";";
             }
             else
             {
-              this.total_keyword = xmlElement1.InnerText;
-              this.keywordStr = this.keywordStr + xmlElement1.InnerText + ";";
-              this.Invoke((frm_Main.MyInvoke) (() => this.Lb_sousuo.Text = "正在开始查询关键词(" + xmlElement1.InnerText + ")....................."));
+              this.total_keyword = keywordElement.InnerText;
+              this.keywordStr = this.keywordStr + keywordElement.InnerText + ";";
+              this.Invoke((frm_Main.MyInvoke) (() => this.Lb_sousuo.Text = "正在开始查询关键词(" + keywordElement.InnerText + ")....................."));
               this.execute();
               Thread.Sleep(this.sleeptime);
             }
@@ -1263,26 +1263,26 @@ namespace Tool
 
     private void button_Click(object sender, EventArgs e)
     {
-      LinkLabel linkLabel1 = (LinkLabel) sender;
-      string[] strArray1 = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
-      int index = Convert.ToInt32(linkLabel1.Name);
-      string[] strArray2 = Regex.Split(strArray1[index], ";", RegexOptions.IgnoreCase);
+      LinkLabel linkLabel = (LinkLabel) sender;
+      string[] results = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
+      int index = Convert.ToInt32(linkLabel.Name);
+      string[] engineResults = Regex.Split(results[index], ";", RegexOptions.IgnoreCase);
       foreach (Control control in this.panel1.Controls[1].Controls)
       {
         if (control is LinkLabel)
         {
-          LinkLabel linkLabel2 = (LinkLabel) control;
-          linkLabel2.LinkColor = Color.Blue;
+          LinkLabel other = (LinkLabel) control;
+          other.LinkColor = Color.Blue;
         }
       }
-      linkLabel1.LinkColor = Color.Red;
-      this.txt_Baidu.Text = strArray2[0];
-      this.txt_Google.Text = strArray2[1];
-      this.txt_Yahoo.Text = strArray2[2];
-      this.txt_Sousou.Text = strArray2[3];
-      this.txt_Bing.Text = strArray2[4];
-      this.txt_Sougou.Text = strArray2[5];
-      this.txt_Youdao.Text = strArray2[6];
+      linkLabel.LinkColor = Color.Red;
+      this.txt_Baidu.Text = engineResults[0];
+      this.txt_Google.Text = engineResults[1];
+      this.txt_Yahoo.Text = engineResults[2];
+      this.txt_Sousou.Text = engineResults[3];
+      this.txt_Bing.Text = engineResults[4];
+      this.txt_Sougou.Text = engineResults[5];
+      this.txt_Youdao.Text = engineResults[6];
     }
 
     private void combo_Web_SelectedIndexChanged(object sender, EventArgs e)
@@ -1310,7 +1310,7 @@ namespace Tool
       }
     }
 
-    private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+    private void linkLab_Baidu_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       try
       {
@@ -1404,9 +1404,9 @@ namespace Tool
         {
           foreach (XmlNode childNode2 in xmlElement.ChildNodes)
           {
-            XmlElement xmlElement1 = (XmlElement) childNode2;
-            if (xmlElement1.Name == "keyword")
-              str = str + xmlElement1.InnerText + ";";
+            XmlElement keywordElement = (XmlElement) childNode2;
+            if (keywordElement.Name == "keyword")
+              str = str + keywordElement.InnerText + ";";
           }
         }
       }
@@ -1441,8 +1441,8 @@ namespace Tool
       try
       {
         this.fileName = this.combo_Web.Text + "_" + DateTime.Now.ToString("yyyy-MM-dd") + ".xls";
-        string[] strArray1 = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
-        string[] strArray2 = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
+        string[] results = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
+        string[] keywords = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
         FileStream fileStream = new FileStream(Application.StartupPath + "\\Result.html", FileMode.Create, FileAccess.Write);
         StreamWriter streamWriter = new StreamWriter(fileStream, Encoding.Unicode);
         streamWriter.WriteLine("<html xmlns=\"http://www.w3.org/1999/xhtml\">");
@@ -1467,17 +1467,17 @@ namespace Tool
         streamWriter.WriteLine("<td><a href=\"http://www.youdao.com\" target=\"_blank\"><img src=\"images/seicon_youdao.gif\" alt=\"有道\" width=\"16\" height=\"16\" align=\"absmiddle\" />有道</a></td>");
         streamWriter.WriteLine("</tr>");
         streamWriter.WriteLine(" <tr>");
-        for (int index = 0; index < strArray1.Length - 1; ++index)
+        for (int index = 0; index < results.Length - 1; ++index)
         {
-          string[] strArray3 = Regex.Split(strArray1[index], ";", RegexOptions.IgnoreCase);
+          string[] engineResults = Regex.Split(results[index], ";", RegexOptions.IgnoreCase);
           streamWriter.WriteLine("<td>" + (index + 1) + "</td>");
-          streamWriter.WriteLine("<td><b>" + strArray2[index] + "</b></td><td>" + strArray3[0] + "</td>");
-          streamWriter.WriteLine("<td>" + strArray3[1] + "</td>");
-          streamWriter.WriteLine("<td>" + strArray3[2] + "</td>");
-          streamWriter.WriteLine("<td>" + strArray3[3] + "</td>");
-          streamWriter.WriteLine("<td>" + strArray3[4] + "</td>");
-          streamWriter.WriteLine("<td>" + strArray3[5] + "</td>");
-          streamWriter.WriteLine("<td>" + strArray3[6] + "</td>");
+          streamWriter.WriteLine("<td><b>" + keywords[index] + "</b></td><td>" + engineResults[0] + "</td>");
+          streamWriter.WriteLine("<td>" + engineResults[1] + "</td>");
+          streamWriter.WriteLine("<td>" + engineResults[2] + "</td>");
+          streamWriter.WriteLine("<td>" + engineResults[3] + "</td>");
+          streamWriter.WriteLine("<td>" + engineResults[4] + "</td>");
+          streamWriter.WriteLine("<td>" + engineResults[5] + "</td>");
+          streamWriter.WriteLine("<td>" + engineResults[6] + "</td>");
           streamWriter.WriteLine("</tr>");
         }
         streamWriter.WriteLine("</table>");
@@ -1514,22 +1514,22 @@ namespace Tool
         app.Cells[4, 6] = "bing";
         app.Cells[4, 7] = "搜狗";
         app.Cells[4, 8] = "有道";
-        string[] strArray1 = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
-        for (int index1 = 0; index1 < strArray1.Length - 1; ++index1)
+        string[] results = Regex.Split(this.keywordresult, "\\*", RegexOptions.IgnoreCase);
+        for (int index = 0; index < results.Length - 1; ++index)
         {
-          string[] strArray2 = Regex.Split(strArray1[index1], ";", RegexOptions.IgnoreCase);
-          string[] strArray3 = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
-          for (int index2 = 0; index2 < strArray3.Length - 1; ++index2)
-            app.Cells[5 + index1, 1] = strArray3[index1];
+          string[] engineResults = Regex.Split(results[index], ";", RegexOptions.IgnoreCase);
+          string[] keywords = Regex.Split(this.keywordStr, ";", RegexOptions.IgnoreCase);
+          for (int index2 = 0; index2 < keywords.Length - 1; ++index2)
+            app.Cells[5 + index, 1] = keywords[index];
           for (int index2 = 0; index2 < 7; ++index2)
           {
-            app.Cells[5 + index1, 2] = strArray2[0];
-            app.Cells[5 + index1, 3] = strArray2[1];
-            app.Cells[5 + index1, 4] = strArray2[2];
-            app.Cells[5 + index1, 5] = strArray2[3];
-            app.Cells[5 + index1, 6] = strArray2[4];
-            app.Cells[5 + index1, 7] = strArray2[5];
-            app.Cells[5 + index1, 8] = strArray2[6];
+            app.Cells[5 + index, 2] = engineResults[0];
+            app.Cells[5 + index, 3] = engineResults[1];
+            app.Cells[5 + index, 4] = engineResults[2];
+            app.Cells[5 + index, 5] = engineResults[3];
+            app.Cells[5 + index, 6] = engineResults[4];
+            app.Cells[5 + index, 7] = engineResults[5];
+            app.Cells[5 + index, 8] = engineResults[6];
           }
         }
         app.DisplayAlerts = false;
@@ -1630,14 +1630,14 @@ namespace Tool
     {
       try
       {
-        string str = "";
-        string requestUriString = this.getHtmlString("http://www.rank-tools.example/keywordtools/gg.htm", "gb2312");
-        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(requestUriString))
+        string url = "";
+        string htmlString = this.getHtmlString("http://www.rank-tools.example/keywordtools/gg.htm", "gb2312");
+        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(htmlString))
         {
-          str = match.ToString();
+          url = match.ToString();
           break;
         }
-        Process.Start(str);
+        Process.Start(url);
       }
       catch (Exception ex)
       {
@@ -1654,14 +1654,14 @@ namespace Tool
     {
       try
       {
-        string str = "";
-        string requestUriString = this.getHtmlString("http://www.rank-tools.example/keywordtools/wenzigg.html", "gb2312");
-        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(requestUriString))
+        string url = "";
+        string htmlString = this.getHtmlString("http://www.rank-tools.example/keywordtools/wenzigg.html", "gb2312");
+        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(htmlString))
         {
-          str = match.ToString();
+          url = match.ToString();
           break;
         }
-        Process.Start(str);
+        Process.Start(url);
       }
       catch (Exception ex)
       {
@@ -1673,19 +1673,19 @@ namespace Tool
     {
       try
       {
-        string str = "";
-        string requestUriString = this.getHtmlString("http://www.rank-tools.example/keywordtools/wenzigg.html", "gb2312");
+        string url = "";
+        string htmlString = this.getHtmlString("http://www.rank-tools.example/keywordtools/wenzigg.html", "gb2312");
         int index = 0;
-        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(requestUriString))
+        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(htmlString))
         {
           if (index == 1)
           {
-            str = match.ToString();
+            url = match.ToString();
             break;
           }
           ++index;
         }
-        Process.Start(str);
+        Process.Start(url);
       }
       catch (Exception ex)
       {
@@ -1697,19 +1697,19 @@ namespace Tool
     {
       try
       {
-        string str = "";
-        string requestUriString = this.getHtmlString("http://www.rank-tools.example/keywordtools/wenzigg.html", "gb2312");
+        string url = "";
+        string htmlString = this.getHtmlString("http://www.rank-tools.example/keywordtools/wenzigg.html", "gb2312");
         int index = 0;
-        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(requestUriString))
+        foreach (Match match in new Regex("http://([\\w-]+\\.)+[\\w-]+(/[\\w- ./?%&=]*)?", RegexOptions.IgnoreCase).Matches(htmlString))
         {
           if (index == 2)
           {
-            str = match.ToString();
+            url = match.ToString();
             break;
           }
           ++index;
         }
-        Process.Start(str);
+        Process.Start(url);
       }
       catch (Exception ex)
       {
@@ -1755,37 +1755,37 @@ namespace Tool
 
     private void timer1_Tick(object sender, EventArgs e)
     {
-      int num1 = 0;
-      int num2 = 0;
+      int finished = 0;
+      int ticked = 0;
       if (this.chk_Baidu.Checked && this.baidu_xiancheng != null && !this.baidu_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Google.Checked && this.guge_xiancheng != null && !this.guge_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Youdao.Checked && this.youdao_xiancheng != null && !this.youdao_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Bing.Checked && this.biying_xiancheng != null && !this.biying_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Soso.Checked && this.sousou_xiancheng != null && !this.sousou_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Sougou.Checked && this.sougou_xiancheng != null && !this.sougou_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Yahoo.Checked && this.yahu_xiancheng != null && !this.yahu_xiancheng.IsAlive)
-        ++num1;
+        ++finished;
       if (this.chk_Baidu.Checked)
-        ++num2;
+        ++ticked;
       if (this.chk_Google.Checked)
-        ++num2;
+        ++ticked;
       if (this.chk_Yahoo.Checked)
-        ++num2;
+        ++ticked;
       if (this.chk_Soso.Checked)
-        ++num2;
+        ++ticked;
       if (this.chk_Sougou.Checked)
-        ++num2;
+        ++ticked;
       if (this.chk_Youdao.Checked)
-        ++num2;
+        ++ticked;
       if (this.chk_Bing.Checked)
-        ++num2;
-      if (num2 != num1)
+        ++ticked;
+      if (ticked != finished)
         return;
       this.timer1.Enabled = false;
       this.Lb_sousuo.Text = "查询完毕！";
@@ -2045,7 +2045,7 @@ namespace Tool
       }
     }
 
-    private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
+    private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
       this.Enabled = false;
       if (MessageBox.Show("您目前版本过低！是否升级最新版本", "系统提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
@@ -2279,7 +2279,7 @@ namespace Tool
       this.linkLabel1.TabIndex = 30;
       this.linkLabel1.TabStop = true;
       this.linkLabel1.Text = "点击下载";
-      this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked_1);
+      this.linkLabel1.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
       this.Lb_tishi.AutoSize = true;
       this.Lb_tishi.Location = new Point(13, 8);
       this.Lb_tishi.Name = "Lb_tishi";
@@ -2612,7 +2612,7 @@ namespace Tool
       this.linkLab_Baidu.TabStop = true;
       this.linkLab_Baidu.Tag = (object) "";
       this.linkLab_Baidu.Text = "百度";
-      this.linkLab_Baidu.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+      this.linkLab_Baidu.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkLab_Baidu_LinkClicked);
       this.txt_Youdao.BackColor = Color.White;
       this.txt_Youdao.Font = new Font("宋体", 9f, FontStyle.Bold, GraphicsUnit.Point, (byte) 134);
       this.txt_Youdao.ForeColor = Color.Black;

@@ -43,7 +43,7 @@ namespace Tool.Tests
 			Assert.Equal("http://www.soft-vendor.example/download/tool-5.2.0.zip", Get<Label>(main, "label3").Text);
 
 			Answer(DialogResult.OK);
-			Call(main, "linkLabel1_LinkClicked_1");
+			Call(main, "linkLabel1_LinkClicked");
 			Assert.EndsWith(",5.2.0,1566," + System.Diagnostics.Process.GetCurrentProcess().ProcessName, ReadFile(handed).Trim());
 			Assert.True(main.IsDisposed);
 		}
