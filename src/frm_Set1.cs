@@ -306,14 +306,11 @@ namespace Tool
 				XmlDocument xmlDoc=new XmlDocument();
 				xmlDoc.Load("xmlDoc.xml");
 				XmlNodeList nodeList=xmlDoc.SelectSingleNode("Web").ChildNodes;
-				int i=0;
 				
 				foreach (XmlNode xmlNode in nodeList)
 				{
 					XmlElement xmlElement=(XmlElement)xmlNode;
 					
-					//网址控件组
-					GroupBox gp=new GroupBox();
 					//加入网址container内
 					listBox1.Items.Add(xmlElement.GetAttribute("value"));
 				}
@@ -472,7 +469,6 @@ namespace Tool
 			// root.
 			XmlDocument xmlDoc=new XmlDocument();
 			xmlDoc.Load("xmlDoc.xml");
-			XmlNodeList nodeList=xmlDoc.SelectSingleNode("Web").ChildNodes;
 			xmlDoc.SelectSingleNode("Web").RemoveAll();
 			xmlDoc.Save("xmlDoc.xml");
 			
@@ -505,27 +501,27 @@ namespace Tool
 
 		#region
 		//为下面创建的button添加clcik事件，为了编辑按钮
-		private void Button_DoubleClick(object sender, System.EventArgs e)
+		private void keywordButton_DoubleClick(object sender, System.EventArgs e)
 		{
-			Button btn_Keyword = (Button)sender;
+			Button btn_Name = (Button)sender;
 			// Takes the piece between the first and second ": " of the sender's string form. For
 			// "Button, Text: a: b" that is "a", so a text containing ": " arrives cut short.
 			string[] text= Regex.Split(sender.ToString(), ": ", RegexOptions.IgnoreCase);
-			string keyword=text[1].ToString();
-			frm_EditKeyword frm_editkeyword = new frm_EditKeyword(btn_Keyword.Name,keyword);
+			string keyword=text[1];
+			frm_EditKeyword frm_editkeyword = new frm_EditKeyword(btn_Name.Name,keyword);
 			frm_editkeyword.ShowInTaskbar = false;
 			frm_editkeyword.Owner =this; 
 			frm_editkeyword.frm_set1 = this;
 			frm_editkeyword.ShowDialog(); 
 		}
 
-		private void button_DoubleClick(object sender, System.EventArgs e)
+		private void webButton_DoubleClick(object sender, System.EventArgs e)
 		{
             //去除字符串中的有些于：及空格的字符串
 			string[] editweb= Regex.Split(sender.ToString(), ": ", RegexOptions.IgnoreCase);
 			// Same split as the keyword handler: element 1 is the text after the first ": ", up to
 			// any further ": ".
-			string web=editweb[1].ToString();
+			string web=editweb[1];
 			frm_EditWeb frm_editweb = new frm_EditWeb(web);
 			frm_editweb.ShowInTaskbar = false;
 			frm_editweb.Owner =this; 
@@ -539,7 +535,7 @@ namespace Tool
 				return;
 			ButtonEX btn_Name=new ButtonEX();
 			btn_Name.Text=this.listBox1.SelectedItem.ToString();
-			button_DoubleClick(btn_Name,e);
+			webButton_DoubleClick(btn_Name,e);
 		}
 
 		private void listBox2_DoubleClick(object sender, System.EventArgs e)
@@ -549,12 +545,12 @@ namespace Tool
 			ButtonEX btn_Name=new ButtonEX();
 			btn_Name.Name=this.listBox1.SelectedItem.ToString();
 			btn_Name.Text=this.listBox2.SelectedItem.ToString();
-			Button_DoubleClick(btn_Name,e);
+			keywordButton_DoubleClick(btn_Name,e);
 		}
 		#endregion
 
 		//web控件组中删除网址
-		private void pirctureboxWeb_Click(object sender, System.EventArgs e)
+		private void pb_DeleteWeb_Click(object sender, System.EventArgs e)
 		{
 			DialogResult rs = MessageBox.Show("确定要删除这条记录?", "提示" ,MessageBoxButtons.YesNo, MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.RightAlign);
 			// 如果选择是yes 则继续操作
@@ -583,7 +579,7 @@ namespace Tool
 
 
 		//删除关键字
-		private void pirctureboxKey_Click(object sender, System.EventArgs e)
+		private void pb_DeleteKey_Click(object sender, System.EventArgs e)
 		{
 			DialogResult rs = MessageBox.Show("确定要删除这条记录?", "提示" ,MessageBoxButtons.YesNo, MessageBoxIcon.Question,MessageBoxDefaultButton.Button1,MessageBoxOptions.RightAlign);
 			// 如果选择是yes 则继续操作
@@ -647,7 +643,7 @@ namespace Tool
 							gp_Keyword.Cursor = Cursors.Hand;
 							//添加关键字的button控件
 							ButtonEX btn_Name=new ButtonEX();					
-							btn_Name.DoubleClick+=new EventHandler(Button_DoubleClick);
+							btn_Name.DoubleClick+=new EventHandler(keywordButton_DoubleClick);
 							btn_Name.Name=this.lab_Weburl.Text;
 							btn_Name.Text=xmlElement2.InnerText;	
 							btn_Name.Location=new Point(0,7);
@@ -658,7 +654,7 @@ namespace Tool
 							pb_DeleteKey.Location=new Point(206,7);
 							pb_DeleteKey.Size=new Size(35,25);
 							pb_DeleteKey.Text="删除";
-							pb_DeleteKey.Click+=new EventHandler(pirctureboxKey_Click);
+							pb_DeleteKey.Click+=new EventHandler(pb_DeleteKey_Click);
 							
 							//加入关键字的container
 							gp_Keyword.Controls.Add(btn_Name);
@@ -697,14 +693,14 @@ namespace Tool
 				btn_Name.Text=xmlElement.GetAttribute("value");	
 				btn_Name.Location=new Point(0,7);
 				btn_Name.Size=new Size(205,25);
-				btn_Name.DoubleClick+=new EventHandler(button_DoubleClick);
+				btn_Name.DoubleClick+=new EventHandler(webButton_DoubleClick);
 				//删除网址控件
 				Button pb_DeleteWeb=new Button();
 				pb_DeleteWeb.Name=xmlElement.GetAttribute("value");
 				pb_DeleteWeb.Text="删除";
 				pb_DeleteWeb.Location=new Point(206,7);
 				pb_DeleteWeb.Size=new Size(35,25);
-				pb_DeleteWeb.Click+=new EventHandler(pirctureboxWeb_Click);
+				pb_DeleteWeb.Click+=new EventHandler(pb_DeleteWeb_Click);
 				//加入网址container内
 				gp.Controls.Add(btn_Name);
 				gp.Controls.Add(pb_DeleteWeb);
@@ -740,8 +736,6 @@ namespace Tool
 			// selection becomes empty, SelectedItem is null and the swallowed exception leaves
 			// listBox2 empty.
 			listBox2.Items.Clear();
-			//去除字符串中的有些于：及空格的字符串
-			string[] text= Regex.Split(sender.ToString(), ": ", RegexOptions.IgnoreCase);
 			XmlDocument xmlDoc=new XmlDocument();
 			xmlDoc.Load("xmlDoc.xml");
 			XmlNodeList nodeList=xmlDoc.SelectSingleNode("Web").ChildNodes;
@@ -755,7 +749,6 @@ namespace Tool
 				if(xmlElement.GetAttribute("value").CompareTo(this.listBox1.SelectedItem.ToString())==0)
 				{
 					XmlNodeList xml2=xmlElement.ChildNodes;
-					int i=0;
 					foreach (XmlNode xmlNode2 in xml2)
 					{
 						XmlElement xmlElement2=(XmlElement)xmlNode2;						
