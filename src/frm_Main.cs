@@ -718,18 +718,18 @@ namespace Tool
         this.Report(this.txt_Google, this.inpage[1], 2);
         this.searchStop[1] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Google.Visible = true));
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[1]);
-        this.linkLab_Google.Tag = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[1]);
+        this.linkLab_Google.Tag = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + encodedKeyword + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
       }
       else
       {
         this.Report(this.txt_Google, this.inpage[1], 1);
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[1]);
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[1]);
         try
         {
           if (this.google_language == "zh-CN")
           {
-            string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + newValue + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
+            string url = "   http://www.google.com.hk/search?complete=1&hl=zh-CN&newwindow=1&ie=UTF-8&oe=UTF-8&q=" + encodedKeyword + "&sa=N&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages + "&rnd=" + new Random().NextDouble();
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div id=ires><ol>");
             string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
             if (parts.Length > 1)
@@ -745,7 +745,7 @@ namespace Tool
           }
           if (this.google_language == "zh-TW")
           {
-            string url = "http://www.google.com.hk/search?q=" + newValue + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
+            string url = "http://www.google.com.hk/search?q=" + encodedKeyword + "&hl=zh-TW&lr=&oe=UTF-8&inlang=zh-TW&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
             int startIndex = this.getHtmlString(url, this.encoding[1]).IndexOf("<div><ol>");
             string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[1]).Substring(startIndex), this.total_web, RegexOptions.RightToLeft);
             if (parts.Length > 1)
@@ -761,7 +761,7 @@ namespace Tool
           }
           if (this.google_language != "en")
             return;
-          string url1 = "http://www.google.com.hk/search?q=" + newValue + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
+          string url1 = "http://www.google.com.hk/search?q=" + encodedKeyword + "&hl=en&lr=&oe=UTF-8&inlang=en&start=" + ((this.inpage[1] - 1) * this.pages) + "&num=" + this.pages;
           int startIndex1 = this.getHtmlString(url1, this.encoding[1]).IndexOf("<div><ol>");
           string[] parts1 = Regex.Split(this.getHtmlString(url1, this.encoding[1]).Substring(startIndex1), this.total_web, RegexOptions.RightToLeft);
           if (parts1.Length > 1)
@@ -790,18 +790,18 @@ namespace Tool
         this.Report(this.txt_Yahoo, this.inpage[2], 2);
         this.searchStop[2] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Yahoo.Visible = true));
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[2]);
-        this.linkLab_Yahoo.Tag = "http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[2]);
+        this.linkLab_Yahoo.Tag = "http://search.cn.yahoo.com/search?p=" + encodedKeyword + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
       }
       else
       {
         this.Report(this.txt_Yahoo, this.inpage[2], 1);
         try
         {
-          string newValue = this.changeEncode(this.total_keyword, this.encoding[2]);
+          string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[2]);
           if (this.yahoo_language == "zh-CN")
           {
-            string url = "http://search.cn.yahoo.com/search?p=" + newValue + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
+            string url = "http://search.cn.yahoo.com/search?p=" + encodedKeyword + "&ei=UTF-8&b=" + ((this.inpage[2] - 1) * 10);
             string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
             if (parts.Length > 1)
             {
@@ -816,7 +816,7 @@ namespace Tool
           }
           if (this.yahoo_language == "zh-TW")
           {
-            string url = "http://tw.search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
+            string url = "http://tw.search.yahoo.com/search?p=" + encodedKeyword + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
             string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
             if (parts.Length > 1)
             {
@@ -831,7 +831,7 @@ namespace Tool
           }
           if (this.yahoo_language != "en")
             return;
-          string url1 = "http://search.yahoo.com/search?p=" + newValue + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
+          string url1 = "http://search.yahoo.com/search?p=" + encodedKeyword + "&ei=UTF-8&pstart=1&b=" + ((this.inpage[2] - 1) * 10 + 1);
           string[] parts1 = Regex.Split(this.getHtmlString(url1, this.encoding[2]), this.total_web, RegexOptions.IgnoreCase);
           if (parts1.Length > 1)
           {
@@ -859,14 +859,14 @@ namespace Tool
         this.Report(this.txt_Sousou, this.inpage[3], 2);
         this.searchStop[3] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Soso.Visible = true));
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[3]);
-        this.linkLab_Soso.Tag = "http://www.soso.com/q?w=" + newValue + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[3]);
+        this.linkLab_Soso.Tag = "http://www.soso.com/q?w=" + encodedKeyword + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
       }
       else
       {
         this.Report(this.txt_Sousou, this.inpage[3], 1);
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[3]);
-        string url = "http://www.soso.com/q?w=" + newValue + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[3]);
+        string url = "http://www.soso.com/q?w=" + encodedKeyword + "&pg=" + ((this.inpage[3] - 1) * 10) + "&lr=&sc=web&ch=w.p&filter=1&num=10&gid=&cin=&site=&tf=&fil=0";
         try
         {
           string[] parts = Regex.Split(this.get_sousou_HtmlString(url, "gb2312"), this.total_web, RegexOptions.IgnoreCase);
@@ -896,14 +896,14 @@ namespace Tool
         this.Report(this.txt_Bing, this.inpage[4], 2);
         this.searchStop[4] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Bing.Visible = true));
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[4]);
-        this.linkLab_Bing.Tag = "http://cn.bing.com/search?q=" + newValue + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[4]);
+        this.linkLab_Bing.Tag = "http://cn.bing.com/search?q=" + encodedKeyword + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
       }
       else
       {
         this.Report(this.txt_Bing, this.inpage[4], 1);
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[4]);
-        string url = "http://cn.bing.com/search?q=" + newValue + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[4]);
+        string url = "http://cn.bing.com/search?q=" + encodedKeyword + "&first=" + ((this.inpage[4] - 1) * 10 + 1) + "&form=QBRE&filt=all";
         try
         {
           string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[4]), this.total_web, RegexOptions.IgnoreCase);
@@ -933,14 +933,14 @@ namespace Tool
         this.Report(this.txt_Sougou, this.inpage[5], 2);
         this.searchStop[5] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Sogou.Visible = true));
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[5]);
-        this.linkLab_Sogou.Tag = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[5]);
+        this.linkLab_Sogou.Tag = "http://www.sogou.com/web?query=" + encodedKeyword + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
       }
       else
       {
         this.Report(this.txt_Sougou, this.inpage[5], 1);
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[5]);
-        string url = "http://www.sogou.com/web?query=" + newValue + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[5]);
+        string url = "http://www.sogou.com/web?query=" + encodedKeyword + "&_asf=www.sogou.com&ie=gb2312&page=" + this.inpage[5];
         try
         {
           string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[5]), this.total_web, RegexOptions.IgnoreCase);
@@ -970,14 +970,14 @@ namespace Tool
         this.Report(this.txt_Youdao, this.inpage[6], 2);
         this.searchStop[6] = false;
         this.Invoke((frm_Main.MyInvoke) (() => this.linkLab_Youdao.Visible = true));
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[6]);
-        this.linkLab_Youdao.Tag = "http://www.youdao.com/search?q=" + newValue + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[6]);
+        this.linkLab_Youdao.Tag = "http://www.youdao.com/search?q=" + encodedKeyword + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
       }
       else
       {
         this.Report(this.txt_Youdao, this.inpage[6], 1);
-        string newValue = this.changeEncode(this.total_keyword, this.encoding[6]);
-        string url = "http://www.youdao.com/search?q=" + newValue + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
+        string encodedKeyword = this.changeEncode(this.total_keyword, this.encoding[6]);
+        string url = "http://www.youdao.com/search?q=" + encodedKeyword + "&start=" + ((this.inpage[6] - 1) * 10) + "&ue=utf8&keyfrom=web.page";
         try
         {
           string[] parts = Regex.Split(this.getHtmlString(url, this.encoding[6]), this.total_web, RegexOptions.IgnoreCase);
@@ -2791,7 +2791,7 @@ namespace Tool
       this.Controls.Add((Control) this.menuStrip1);
       this.FormBorderStyle = FormBorderStyle.FixedSingle;
       this.MaximizeBox = false;
-      this.Name = nameof (frm_Main);
+      this.Name = "frm_Main";
       this.StartPosition = FormStartPosition.CenterScreen;
       this.Text = "SKYCC营销软件系列 SEO关键词排名查询工具\tV3.0";
       this.FormClosed += new FormClosedEventHandler(this.frm_Main_FormClosed);
